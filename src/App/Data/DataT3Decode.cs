@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using ZalsaTia.App.Data;
+using ZalsaTia.App.Devices.USBSerialDevices;
+
+namespace ZalsaTia.App.Data
+{
+    class DataT3Decode
+    {
+        /// <summary>
+        /// Parses a comma-separated text export. The first line must be the header, and it decides
+        /// which column feeds which field.
+        /// </summary>
+        public static List<MeasureItem> Decode(List<byte> data, USBDeviceInfo device)
+        {
+            List<MeasureItem> items = new List<MeasureItem>();
+            /* Mapping of data-header*/
+            MeasureItemMap map = new MeasureItemMap();
+
+            /* Split the whole stream of bytes into meassure-line-array */
+            List<Byte[]> lines = ChunkData(data, (Byte)0x0A);
+
+            List<List<string>> strLines = new List<List<string>>();
+            /* For each line split into item-array */
+            foreach (byte[] line in lines)
+            {
+                List<Byte[]> items1 = ChunkData(line.ToList(), (Byte)',');
+                List<string> lines1 = ByteListToStringList(items1);
+                strLines.Add(lines1);
+            }
+
+            /* First line has to be the data-header */
+            try {
+                map.Analyze(strLines[0]);
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return null;
+            }
+            // The header row is removed so that MapList sees only data rows.
+            strLines.RemoveAt(0);
+
+            items = map.MapList(strLines);
+              
+            return items;
+        }
+
+        private static List<Byte[]> ChunkData(List<byte> data, byte sign)
+        {
+            List<byte[]> result = new List<byte[]>();
+            int start = 0;
+            for (int i = 0; i < data.Count; i++)
+            {
+                if (data[i] == sign)
+                {
+                    result.Add(data.GetRange(start, i - start).ToArray());
+                    i++;
+                    start = i;
+                }
+            }
+            if (start != data.Count)
+            {
+                result.Add(data.GetRange(start, data.Count - start - 1).ToArray());
+            }
+
+            return result;
+        }
+
+        private static List<string> ByteListToStringList(List<byte[]> data)
+        {
+            List<string> result = new List<string>();
+            foreach (byte[] item in data)
+            { 
+                /* Offset? */
+                if(item.Length >= 1 && item[0] == 0x20)
+                    result.Add(ByteArrayToString(item).Substring(1));
+                else
+                    result.Add(ByteArrayToString(item));
+            }
+                
+            return result;
+        }
+        private static string ByteArrayToString(byte[] arr)
+        {
+            // ASCII decoding turns bytes above 0x7F into '?'.
+            ASCIIEncoding enc = new ASCIIEncoding();
+            return enc.GetString(arr);
+        }
+    }
+}

@@ -1,0 +1,142 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+using ZalsaTia.App.Devices.USBSerialDevices;
+using ZalsaTia.App.LOG;
+
+namespace ZalsaTia.App.Share
+{
+    public delegate void EVENT_SharedObject_DeviceNeedUserConfiguration(USBDeviceList devicesToConfigure);
+    public delegate void EVENT_SharedObject_DeviceChanged(USBDeviceList devices);
+
+    public class SharedObjects : IDisposable
+    {
+        public EVENT_SharedObject_DeviceChanged event_SharedObject_DeviceChanged;
+        public EVENT_SharedObject_DeviceNeedUserConfiguration event_SharedObject_DeviceNeedUserConfiguration;
+        public ConfigData _data { get; set; }
+        private USBDeviceList _pugedDevices { get; set; }
+        private bool _isDisposed = false;
+
+        public SharedObjects()
+        {
+            DeSerialize();
+        }
+
+        public void Serialize()
+        {
+            var serializer = new XmlSerializer(_data.GetType());
+            var writer = new StreamWriter(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "config.xml"), false);
+            serializer.Serialize(writer, _data);
+            writer.Close();
+        }
+
+        public void DeSerialize()
+        {
+            string pathToFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "config.xml");
+            if (File.Exists(pathToFile))
+            {
+                TextReader reader = new StreamReader(pathToFile);
+                try
+                {
+                    var serializer = new XmlSerializer(typeof(ConfigData));
+                    _data = (ConfigData)serializer.Deserialize(reader);
+                    reader.Close();
+                }
+                catch (Exception e)
+                {
+                    LOG.LOG.Log("Exception", "reading config Data -> delete old data " + e);
+                    try
+                    {
+                        reader.Close();
+                        File.Delete(pathToFile);
+                        _data = new ConfigData();
+                    }
+                    catch (Exception)
+                    {
+
+                    }
+
+                }
+            }
+            else
+            {
+                _data = new ConfigData();
+            }
+        }
+
+        public void operation_SharedObject_DevicesChanged(USBDeviceList devices)
+        {
+            if (devices == null || devices.Count == 0)
+            {
+                //einfach anzeigen dass devices weg sind
+                _pugedDevices = devices ?? new USBDeviceList();
+                _pugedDevices.UpdateEqualDevicesWith(_data._SavedDevices);
+                if (_pugedDevices.needUserUpdate())
+                {
+                    event_SharedObject_DeviceChanged(_pugedDevices);
+                }
+            }
+            if (devices == null || devices.Count == 0 || devices[0].ChipSerialNumber.Equals(""))
+            {
+                _pugedDevices = new USBDeviceList();
+            }
+            else
+            {
+                _pugedDevices = devices;
+                _pugedDevices.UpdateEqualDevicesWith(_data._SavedDevices);
+            }
+            if (_pugedDevices.needUserUpdate())
+            {
+                event_SharedObject_DeviceChanged(_pugedDevices);
+            }
+            else
+            {
+                event_SharedObject_DeviceChanged(_pugedDevices);
+            }
+        }
+        public void operation_SharedObject_UserUpdatedData(USBDeviceList devices)
+        {
+            //1 update alle devices mit shared config data
+            _pugedDevices.UpdateEqualDevicesWith(devices);
+            //2 update shared config data mit device
+            _data._SavedDevices.UpdateEqualDevicesWith(_pugedDevices);
+            //3 add all unknowen devices to database
+            _data._SavedDevices.AddUnknowenDevices(_pugedDevices);
+            operation_SharedObject_DevicesChanged(_pugedDevices);
+
+        }
+        #region Dispose Pattern
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        public void Dispose(bool disposing)
+        {
+            if (!_isDisposed)
+            {
+                if (disposing)
+                {
+                    Serialize();
+                    if (event_SharedObject_DeviceNeedUserConfiguration != null)
+                        LOG.LOG.Log("ERROR","delegate: " + event_SharedObject_DeviceNeedUserConfiguration + " on dispose of: " + this + "nut null");
+                    if (event_SharedObject_DeviceChanged != null)
+                        LOG.LOG.Log("ERROR", "delegate: " + event_SharedObject_DeviceChanged + " on dispose of: " + this + "nut null");
+                }
+                event_SharedObject_DeviceNeedUserConfiguration = null;
+                event_SharedObject_DeviceChanged = null;
+                _data._SavedDevices = null;
+            }
+            _isDisposed = true;
+        }
+
+        ~SharedObjects()
+        {
+            Dispose();
+        }
+
+        #endregion
+    }
+}

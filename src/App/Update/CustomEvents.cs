@@ -1,0 +1,7 @@
+namespace ZalsaTia.App.Update
+{
+    /// <summary>
+    /// Handlers receive the update information object for the available version.
+    /// </summary>
+    public delegate void EVENT_upate_UpdateAvailable(ZalsaTiaUpdateInformation version);
+}

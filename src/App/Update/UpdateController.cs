@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Xml.Serialization;
+using ZalsaTia.App.Data;
+using ZalsaTia.App.Server;
+using ZalsaTia.App.Views;
+
+namespace ZalsaTia.App.Update
+{
+    delegate void EVENT_upate_UpdateAvailable(ZalsaTiaUpdateInformation v);
+    class UpdateController : IDisposable
+    {
+        public EVENT_upate_UpdateAvailable event_upate_UpdateAvailable { get; set; }
+        private Thread _fetchThread { get; set; }
+        private ZalsaTiaUpdateInformation _ServerVersion { get; set; }
+        private VersionNumber _Version { get; set; }
+        private WebClient _downloadClient { get; set; }
+        private Queue<string> _downloadQueue { get; set; }
+        private Download_View _downloadView { get; set; }
+        private bool isDisposed = false;
+        public string fileLocation { get; set; }
+
+        public UpdateController(VersionNumber v)
+        {
+            _Version = v;
+        }
+
+        public bool UpdateAvailable()
+        {
+            if (_ServerVersion == null)
+            {
+                pull();
+            }
+            return _Version.isLowerThan(_ServerVersion.VersionNumber);
+        }
+        public void pull()
+        {
+            _fetchThread = new Thread(pullAvailableVersion);
+            _fetchThread.Start();
+        }
+        public VersionNumber getServerVersion()
+        {
+            if (_ServerVersion == null)
+            {
+                pull();
+            }
+            return _ServerVersion.VersionNumber;
+        }
+
+        private void pullAvailableVersion()
+        {
+            try
+            {
+                string data = ServerController.sendGetRequest(@"api/update/v1/newest.xml");
+                StringReader stringReader = new StringReader(data);
+                var serializer = new XmlSerializer(typeof(ZalsaTiaUpdateInformation));
+                _ServerVersion = (ZalsaTiaUpdateInformation)serializer.Deserialize(stringReader);
+
+                if (event_upate_UpdateAvailable != null) event_upate_UpdateAvailable(_ServerVersion);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.Message);
+            }
+        }
+
+        public void Operation_BeginUpdate()
+        {
+            _downloadQueue = new Queue<string>(_ServerVersion.DownloadStrings);
+            _downloadView = new Download_View();
+            _downloadView.Show();
+            _downloadClient = new WebClient();
+
+            _downloadClient.DownloadProgressChanged += _downloadClient_ProgressChanged;
+            _downloadClient.DownloadFileCompleted += _downloadClient_DownloadFileCompleted;
+            _downloadView.event_DV_cancelDownloading += cancel;
+            queueDownloadItems();
+
+        }
+        public void queueDownloadItems()
+        {
+            if (_downloadQueue.Any())
+            {
+                Uri link = new Uri(_downloadQueue.Dequeue());
+                _downloadClient.DownloadFileAsync(link, link.Segments.Last().Replace("%20", " "));
+                _downloadView.PartXofY(_downloadQueue.Count + 1 , _ServerVersion.DownloadStrings.Count);
+            }
+            else
+            {
+                _downloadView.Hide();
+                _downloadView.Dispose();
+                _downloadView = null;
+                fileLocation = System.IO.Directory.GetCurrentDirectory() + "\\" + _ServerVersion.AppName;
+                if (File.Exists(fileLocation) && new FileInfo(fileLocation).Length > 0)
+                {
+                    if (_ServerVersion.HashCode.Version == HashCode.HashVersion.MD5)
+                    {
+                        if (MD5Helper.VerifyFileHash(fileLocation, _ServerVersion.HashCode.Hash))
+                        {
+                            Process.Start(_ServerVersion.AppName);
+                            Environment.Exit(0);
+                        }
+                    }
+                }
+            }
+        }
+
+        private void _downloadClient_ProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+        {
+            _downloadView.ProgressChanged(e.ProgressPercentage);
+        }
+        private void _downloadClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
+        {
+            queueDownloadItems();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        public void cancel()
+        {
+            _downloadClient.CancelAsync();
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!isDisposed)
+            {
+                if (disposing)
+                {
+                    if (_downloadClient != null) _downloadClient.Dispose();
+                    if (_downloadView != null) _downloadView.Dispose();
+                }
+                _fetchThread = null;
+                _downloadClient = null;
+                _downloadView = null;
+                event_upate_UpdateAvailable = null;
+                isDisposed = true;
+            }
+        }
+        ~UpdateController()
+        {
+            Dispose(false);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace ZalsaTia.LanguageFiles
+{
+    using System.Resources;
+}

@@ -1,4 +1,5 @@
 using ZalsaTia.App.Data;
+using ZalsaTia.App.Data.Export;
 using ZalsaTia.App.Devices;
 using ZalsaTia.App.GIS;
 using ZalsaTia.App.RSS;
@@ -129,6 +130,7 @@ namespace ZalsaTia.App
 
             }
             _UpdateController = new UpdateController(_Version);
+            _ServerController = new ServerController();
             _GisController = new GISHelper(_ServerController);
             #region instantiate Object
 

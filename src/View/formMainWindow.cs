@@ -14,15 +14,12 @@ using System.Reflection;
 using System.ServiceModel.Syndication;
 using System.Diagnostics;
 
-using Welderen;
 using ZalsaTia.App;
 using ZalsaTia.App.Data.Export;
 using ZalsaTia.App.Data;
 using ZalsaTia.App.Devices.USBSerialDevices;
-using ZalsaTia.App.Terminal;
 using ZalsaTia.View;
 using ZalsaTia.Views.GIS;
-using ZalsaTia.Resources;
 using System.Security.Policy;
 using ZalsaTia.App.Server;
 using Timer = System.Threading.Timer;

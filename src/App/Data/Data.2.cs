@@ -8,7 +8,6 @@ using System.Xml;
 using ZalsaTia.App.LOG;
 using ZalsaTia.App.Devices.USBSerialDevices;
 using System.Xml.Serialization;
-using ZalsaTia.App.Data.DataDecode;
 using System.Windows.Forms;
 
 namespace ZalsaTia.App.Data

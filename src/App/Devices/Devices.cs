@@ -1,4 +1,3 @@
-using ZalsaTia.App.Config;
 using ZalsaTia.App.Devices.USBSerialDevices;
 using FTD2XX_NET;
 using System;

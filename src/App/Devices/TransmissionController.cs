@@ -1,5 +1,4 @@
 using ZalsaTia.App.Devices.USBSerialDevices;
-using ZalsaTia.control;
 using FTD2XX_NET;
 using System;
 using System.IO.Ports;

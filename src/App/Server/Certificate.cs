@@ -10,8 +10,6 @@ using System.Security.Authentication;
 using System.Xml.Serialization;
 using ZalsaTia.App.Views.GIS;
 using ZalsaTia.App.LOG;
-using ZalsaTia.App.Config;
-using ZalsaTia.App.DB;
 
 namespace ZalsaTia.App.Server
 {

@@ -4,8 +4,6 @@ using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Encodings;
 using Org.BouncyCastle.Crypto.Engines;
 
-using ZalsaTia.App.Config;
-using ZalsaTia.App.DB;
 
 namespace ZalsaTia.App.Server
 {

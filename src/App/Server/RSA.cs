@@ -13,8 +13,6 @@ using Org.BouncyCastle.Utilities.IO.Pem;
 using System.Threading;
 using System.IO;
 
-using ZalsaTia.App.Config;
-using ZalsaTia.App.DB;
 
 namespace ZalsaTia.App.Server
 {

@@ -10,9 +10,7 @@ using System.Net.Security;
 using System.Xml.Serialization;
 using ZalsaTia.App.Views.GIS;
 using ZalsaTia.App.LOG;
-using ZalsaTia.App.Config;
 using ZalsaTia.App;
-using ZalsaTia.App.DB;
 
 namespace ZalsaTia.App.Server
 {

@@ -1,7 +1,6 @@
 using ZalsaTia.App.Data;
 using ZalsaTia.App.Devices.USBSerialDevices;
 using ZalsaTia.App.LOG;
-using ZalsaTia.App.Server.Paket;
 using ZalsaTia.App.Share;
 using System;
 using System.Collections.Generic;

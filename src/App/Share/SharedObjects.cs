@@ -6,9 +6,6 @@ using ZalsaTia.App.LOG;
 
 namespace ZalsaTia.App.Share
 {
-    public delegate void EVENT_SharedObject_DeviceNeedUserConfiguration(USBDeviceList devicesToConfigure);
-    public delegate void EVENT_SharedObject_DeviceChanged(USBDeviceList devices);
-
     public class SharedObjects : IDisposable
     {
         public EVENT_SharedObject_DeviceChanged event_SharedObject_DeviceChanged;

@@ -13,7 +13,6 @@ using ZalsaTia.App.Views;
 
 namespace ZalsaTia.App.Update
 {
-    delegate void EVENT_upate_UpdateAvailable(ZalsaTiaUpdateInformation v);
     class UpdateController : IDisposable
     {
         public EVENT_upate_UpdateAvailable event_upate_UpdateAvailable { get; set; }

@@ -16,9 +16,9 @@ namespace ZalsaTia.App.Server
 {
     class ServerController
     {
-        private const int serverPort = 54632;
+        private static int serverPort { get { return Properties.Settings.Default.ServerPort; } }
         private const string serverProtocol = "http";
-        private const string serverPath = "updates.lab-service.example";
+        private static string serverPath { get { return Properties.Settings.Default.ServerHost; } }
 
         public static bool internetAviable = false;
         public static bool serverReachable = false;
@@ -42,7 +42,7 @@ namespace ZalsaTia.App.Server
 
         public static bool IsConnectedToInternet()
         {
-            string host = "www.vendor-portal.example";
+            string host = Properties.Settings.Default.PingHost;
             bool result = false;
 
             Ping p = new Ping();

@@ -4,6 +4,7 @@ using ZalsaTia.App.LOG;
 using ZalsaTia.App.Share;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -149,7 +150,10 @@ namespace ZalsaTia.App.Server
 
                 // A datetime that does not parse throws here, outside the try below, so it reaches
                 // the caller.
-                DateTime time = DateTime.Parse(item.datetime);
+                DateTime time;
+                // T1 items carry the text DataT1Decode writes; other text (T3) goes to DateTime.Parse.
+                if (!DateTime.TryParseExact(item.datetime, "dd.MM.yy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out time))
+                    time = DateTime.Parse(item.datetime);
                 if (Pitem == null)
                 {
                     Pitem = item;
@@ -163,9 +167,11 @@ namespace ZalsaTia.App.Server
                 }
                 else
                 {
-                    // The running tally is added before a match is looked up, so a tally that was
-                    // reused from the list can be added again.
-                    itemsList.Add(m);
+                    // The running tally is added before a match is looked up, unless it was
+                    // reused from the list and so is in it already.
+                    if (!found) itemsList.Add(m);
+                    Pitem = item;
+                    pos_time = time;
                     bool found2 = false;
                     foreach (Measurements mr in itemsList)
                     {

@@ -213,7 +213,8 @@ namespace ZalsaTia.View
               this.BeginInvoke(del);
           }else
           {
-
+              this.buttonReaderStartTransfer.Enabled = false;
+              this.btnGIS.Enabled = false;
           }
       }
 
@@ -229,7 +230,9 @@ namespace ZalsaTia.View
           }
           else
           {
-
+              this.buttonReaderStartTransfer.Enabled = true;
+              // the GIS button only comes back behind the accepted serial key
+              this.btnGIS.Enabled = this.gisCheckedBefore && this.checkBox_GIS.Checked;
           }
       }
 

@@ -20,7 +20,7 @@ namespace ZalsaTia.Tests
         /// <summary>
         /// Writes config.xml with accepted terms and complete account data.
         /// </summary>
-        public static ConfigData SeedConfig(string dataFolder, params USBDeviceInfo[] savedDevices)
+        public static void SeedConfig(string dataFolder, params USBDeviceInfo[] savedDevices)
         {
             ConfigData config = new ConfigData()
             {
@@ -34,9 +34,19 @@ namespace ZalsaTia.Tests
                 _Title = "Mr",
             };
             config._SavedDevices.AddRange(savedDevices);
+            WriteConfig(dataFolder, config);
+        }
+
+        public static void WriteConfig(string dataFolder, ConfigData config)
+        {
             using (StreamWriter writer = new StreamWriter(Path.Combine(dataFolder, "config.xml")))
                 new XmlSerializer(typeof(ConfigData)).Serialize(writer, config);
-            return config;
+        }
+
+        public static ConfigData ReadConfig(string dataFolder)
+        {
+            using (StreamReader reader = new StreamReader(Path.Combine(dataFolder, "config.xml")))
+                return (ConfigData)new XmlSerializer(typeof(ConfigData)).Deserialize(reader);
         }
 
         /// <summary>

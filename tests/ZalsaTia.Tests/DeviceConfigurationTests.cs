@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
-using System.Xml.Serialization;
 using FTD2XX_NET;
 using Xunit;
 using ZalsaTia.App.Devices.USBSerialDevices;
@@ -53,10 +51,7 @@ namespace ZalsaTia.Tests
             _udch.operation_UDCH_UserUpdateReady(device, null);
             _shared.Dispose();
 
-            ConfigData saved;
-            using (StreamReader reader = new StreamReader(Path.Combine(_data, "config.xml")))
-                saved = (ConfigData)new XmlSerializer(typeof(ConfigData)).Deserialize(reader);
-            USBDeviceInfo stored = Assert.Single(saved._SavedDevices);
+            USBDeviceInfo stored = Assert.Single(AppHarness.ReadConfig(_data)._SavedDevices);
             Assert.Equal("1\\FT1", stored.InstanceName);
             Assert.Equal("Bench 2", stored.DeviceName);
             Assert.Equal(ICheckMeasureType.CAROTENE, stored.MeasureType);

@@ -5,12 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using Xunit;
 using ZalsaTia.App;
 using ZalsaTia.App.Data;
 using ZalsaTia.App.Devices.USBSerialDevices;
-using ZalsaTia.App.Share;
 using ZalsaTia.View;
 
 namespace ZalsaTia.Tests
@@ -136,10 +134,7 @@ namespace ZalsaTia.Tests
             Assert.Equal("5.0", rows[1].concentration);
             Assert.Equal(ICheckMeasureType.IRON, item.Device.MeasureType);
 
-            ConfigData saved;
-            using (StreamReader reader = new StreamReader(Path.Combine(_data, "config.xml")))
-                saved = (ConfigData)new XmlSerializer(typeof(ConfigData)).Deserialize(reader);
-            USBDeviceInfo device = Assert.Single(saved._SavedDevices);
+            USBDeviceInfo device = Assert.Single(AppHarness.ReadConfig(_data)._SavedDevices);
             Assert.Equal(Instance, device.InstanceName);
             Assert.Equal("Bench 2", device.DeviceName);
             Assert.Equal("IR123456789", device.DeviceSerialNumber);

@@ -150,7 +150,7 @@ namespace VendorServer
         {
             string folder = Path.Combine(_folder, "received");
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, name + "-" + Interlocked.Increment(ref _received) + "-" + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".xml"), text);
+            File.WriteAllText(Path.Combine(folder, name + "-" + DateTime.Now.ToString("yyyyMMdd-HHmmss-fff") + "-" + Interlocked.Increment(ref _received) + ".xml"), text);
         }
 
         private void send(HttpListenerContext context, string text)

@@ -34,7 +34,8 @@ namespace ZalsaTia.Tests
         {
             File.WriteAllBytes(Path.Combine(_devices, Chip), sends);
             formMainWindow window = AppHarness.Open();
-            Assert.True(AppHarness.Pump(() => connectedPanel(window).Parent != null, 20), "device panel not shown");
+            Panel holder = AppHarness.Get<Panel>(window, "panelDataHolder");
+            Assert.True(AppHarness.Pump(() => connectedPanel(window).Parent == holder, 20), "device panel not shown");
             return window;
         }
 
@@ -62,7 +63,8 @@ namespace ZalsaTia.Tests
         {
             AppHarness.Click(window, "buttonReaderStartTransfer_Click");
             ListView list = AppHarness.Get<ListView>(window, "listViewDocuments");
-            Assert.True(AppHarness.Pump(() => list.Items.Count == 1 && list.Parent != null, 30), "transfer did not reach the documents list");
+            Panel holder = AppHarness.Get<Panel>(window, "panelDataHolder");
+            Assert.True(AppHarness.Pump(() => list.Items.Count == 1 && list.Parent == holder, 30), "transfer did not reach the documents list");
             return Assert.Single(controller(window).getDataItemList());
         }
 

@@ -54,7 +54,7 @@ namespace ZalsaTia.App.Share
             _Surname = "";
             _Name = "";
             _Email = "";
-            _Language = "en";
+            _Language = "English";
             _SavedDevices = new USBDeviceList();
         }
     }

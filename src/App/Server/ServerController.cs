@@ -87,7 +87,10 @@ namespace ZalsaTia.App.Server
                 resp = req.GetResponse();
 
                 StreamReader si = new StreamReader(resp.GetResponseStream());
-                return si.ReadToEnd();
+                string answer = si.ReadToEnd();
+                // Mono holds the connection until the response is closed, and allows two per host.
+                resp.Close();
+                return answer;
             }
             catch { }
             return string.Empty;
@@ -107,7 +110,10 @@ namespace ZalsaTia.App.Server
                 resp = req.GetResponse();
 
                 StreamReader si = new StreamReader(resp.GetResponseStream());
-                return si.ReadToEnd();
+                string answer = si.ReadToEnd();
+                // Mono holds the connection until the response is closed, and allows two per host.
+                resp.Close();
+                return answer;
             }
             catch (Exception ex)
             {

@@ -5,32 +5,38 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using Xunit;
+using ZalsaTia.App;
 using ZalsaTia.App.Data;
 using ZalsaTia.App.Devices.USBSerialDevices;
 using ZalsaTia.App.Server;
-using ZalsaTia.App.Share;
+using ZalsaTia.App.Update;
 using ZalsaTia.Properties;
+using ZalsaTia.View;
 
 namespace ZalsaTia.Tests
 {
     /// <summary>
-    /// The online jobs against the vendor server stand-in, started here on a free loopback port
-    /// that the settings point the program at.
+    /// The online jobs from the program's start against the vendor server stand-in, which runs in
+    /// the test on a free loopback port that the settings point the program at.
     /// </summary>
     public class ServerTests : IDisposable
     {
-        private string _serverFolder;
-        private int _port;
+        private const string Chip = "FT12AB34";
+        private readonly string _data = TestEnv.NewDataFolder();
+        private readonly string _devices = AppHarness.NewDeviceFolder();
+        private readonly string _serverFolder;
+        private readonly int _port;
         private VendorServer.VendorServer _server;
 
         public ServerTests()
         {
-            TestEnv.NewDataFolder();
-            _serverFolder = Path.Combine(Path.GetTempPath(), "zalsatia-tests", Guid.NewGuid().ToString("N"));
+            _serverFolder = Path.Combine(_data, "server");
             Directory.CreateDirectory(_serverFolder);
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -46,72 +52,156 @@ namespace ZalsaTia.Tests
             if (_server != null)
                 _server.Dispose();
             Settings.Default.Reload();
+            Environment.SetEnvironmentVariable("FTDI_DEVICES", null);
         }
 
         [Fact]
-        public void KeyExchangeAtStartSendsUnsentCountsDecryptedAndMarksThemSent()
+        public void OfflineStartShowsNoInternetAndCreatesNoUploadParts()
         {
-            startServer();
-            Data data = new Data();
-            transfer(data, Encoding.ASCII.GetBytes("Date,Batch,Sample,Concentration\r\n" +
-                "13.03.24 10:00:00,1,1,4.5\r\n13.03.24 11:00:00,1,2,4.6\r\n14.03.24 09:00:00,2,1,4.7\r\n"));
-
-            // Wired as AppController does for an online start.
-            EncryptionController enc = new EncryptionController();
-            UserInformations info = new UserInformations(new ConfigData(), data, enc);
-            enc.event_ENC_encryptingReady += info.startTransferData;
-            ManualResetEvent sent = new ManualResetEvent(false);
-            info.event_userinfo_datalist_changed += list => sent.Set();
-            enc.keyExchange();
-            Assert.True(sent.WaitOne(30000));
-
-            UserInformations received = receivedUserInformations().Single();
-            Assert.Equal(new[] { "2024-03-13 SAMPLE 2", "2024-03-14 SAMPLE 1" }, tallies(received));
-            DataItem item = new Data()._data_dataList.Single();
-            Assert.True(item.Sended);
-            Assert.Equal(3, item.MeasureCount);
-        }
-
-        /// <summary>
-        /// The T1 date is read back as written under any culture, and the per-day tallies stay
-        /// right when days alternate.
-        /// </summary>
-        [Fact]
-        public void TransferUploadCountsT1DaysAsWrittenWhenDaysAlternate()
-        {
-            startServer();
-            Data data = new Data();
-            UserInformations info = new UserInformations(new ConfigData(), data, exchangeKeys());
-            data.event_Data_TransmissionCompleted += info.operation_Data_TransmissionCompleted;
-
-            CultureInfo culture = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            AppHarness.SeedConfig(_data);
+            formMainWindow window = AppHarness.Open();
             try
             {
-                transfer(data, t1Record(0x13).Concat(t1Record(0x14)).Concat(t1Record(0x13)).Concat(t1Record(0x14)).Concat(t1Record(0x14)).ToArray());
+                AppController app = AppHarness.Get<AppController>(window, "_appController");
+                Assert.Null(AppHarness.Get<EncryptionController>(app, "_EncryptionController"));
+                Assert.Null(AppHarness.Get<UserInformations>(app, "_UserInfo"));
+                AppHarness.Click(window, "buttonUpdate_Click");
+                Assert.True(AppHarness.Get<Label>(window, "lab_noInternet").Visible);
+                Assert.False(AppHarness.Get<Button>(window, "buttonUpdateUpdate").Enabled);
             }
             finally
             {
-                CultureInfo.CurrentCulture = culture;
+                AppHarness.Close(window);
             }
+        }
 
-            UserInformations received = receivedUserInformations().Single();
-            Assert.Equal(new[] { "2024-03-13 SAMPLE 2", "2024-03-14 SAMPLE 3" }, tallies(received));
-            DataItem item = new Data()._data_dataList.Single();
-            Assert.True(item.Sended);
-            Assert.Equal(5, item.MeasureCount);
+        [Fact]
+        public void UpdateCheckAtStartRaisesUpdateStateOnlyForAHigherServerVersion()
+        {
+            AppHarness.SeedConfig(_data);
+            startServer();
+            // the version AppController reads from the entry assembly
+            Version own = AssemblyName.GetAssemblyName(Assembly.GetEntryAssembly().Location).Version;
+            foreach (int step in new[] { 0, 1 })
+            {
+                VersionNumber server = new VersionNumber((uint)(own.Major + step), (uint)own.Minor, (uint)own.Revision);
+                writeNewest(server);
+                formMainWindow window = AppHarness.Open();
+                try
+                {
+                    AppController app = AppHarness.Get<AppController>(window, "_appController");
+                    AppHarness.Get<Thread>(AppHarness.Get<UpdateController>(app, "_UpdateController"), "_fetchThread").Join(10000);
+                    Application.DoEvents();
+
+                    Assert.Equal(server.ToString(), AppHarness.Get<Label>(window, "labelUpdateViewServer").Text);
+                    Assert.Equal(step == 0, AppHarness.Get<bool>(window, "isNewestVersion"));
+                    Assert.Equal(step == 1, AppHarness.Get<Panel>(window, "panelUpdate").Enabled);
+                }
+                finally
+                {
+                    AppHarness.Close(window);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The update button fetches every file into the current folder; an app file whose MD5
+        /// differs is not started, so the program stays.
+        /// </summary>
+        [Fact]
+        public void UpdateDownloadFetchesTheFilesAndStartsNothingWhenTheHashDiffers()
+        {
+            AppHarness.SeedConfig(_data);
+            File.WriteAllText(Path.Combine(_serverFolder, "notes.txt"), "new notes");
+            File.WriteAllText(Path.Combine(_serverFolder, "ZalsaTia.exe"), "new app");
+            Version own = AssemblyName.GetAssemblyName(Assembly.GetEntryAssembly().Location).Version;
+            writeNewest(new VersionNumber((uint)own.Major + 1, 0, 0), "notes.txt", "ZalsaTia.exe");
+            startServer();
+            string target = Path.Combine(_data, "update");
+            Directory.CreateDirectory(target);
+            string current = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(target);
+            formMainWindow window = AppHarness.Open();
+            try
+            {
+                UpdateController update = AppHarness.Get<UpdateController>(AppHarness.Get<AppController>(window, "_appController"), "_UpdateController");
+                AppHarness.Get<Thread>(update, "_fetchThread").Join(10000);
+                AppHarness.Click(window, "buttonUpdate_Click");
+                AppHarness.Click(window, "buttonUpdateUpdate_Click");
+                Assert.True(AppHarness.Pump(() => update.fileLocation != null, 30), "download did not finish");
+
+                Assert.Equal("new notes", File.ReadAllText(Path.Combine(target, "notes.txt")));
+                Assert.Equal("new app", File.ReadAllText(Path.Combine(target, "ZalsaTia.exe")));
+                Assert.Null(AppHarness.Get<object>(update, "_downloadView"));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+                AppHarness.Close(window);
+            }
+        }
+
+        /// <summary>
+        /// An earlier unsent transfer goes out after the key exchange at start, a new transfer right
+        /// after it; the T1 dates are read as written under any culture and the per-day counts
+        /// stay right when days alternate.
+        /// </summary>
+        [Fact]
+        public void KeyExchangeAtStartAndEachTransferSendDecryptedDailyCounts()
+        {
+            USBDeviceInfo device = new USBDeviceInfo("67330049\\" + Chip, "USB", Chip, true)
+            { DeviceName = "Bench 2", Operator = "Ruth", DeviceSerialNumber = "IR123456789", MeasureType = ICheckMeasureType.IRON };
+            AppHarness.SeedConfig(_data, device);
+            Data earlier = new Data();
+            foreach (byte b in Encoding.ASCII.GetBytes("Date,Batch,Sample,Concentration\r\n" +
+                "13.03.24 10:00:00,1,1,4.5\r\n13.03.24 11:00:00,1,2,4.6\r\n14.03.24 09:00:00,2,1,4.7\r\n"))
+                earlier.operation_Data_newDataAvaiable(b);
+            earlier.operation_Data_TransmissionEnded(true, device);
+            List<byte> records = new List<byte>();
+            foreach (byte day in new byte[] { 0x13, 0x14, 0x13, 0x14, 0x14 })
+                records.AddRange(DecodeTests.T1Record(day, 0x03, 0x24, 0x10, 0, 0, 300, 4.5f));
+            File.WriteAllBytes(Path.Combine(_devices, Chip), records.ToArray());
+            startServer();
+
+            CultureInfo culture = CultureInfo.DefaultThreadCurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("en-US");
+            formMainWindow window = AppHarness.Open();
+            try
+            {
+                AppController app = AppHarness.Get<AppController>(window, "_appController");
+                Assert.True(AppHarness.Pump(() => app.getDataItemList().Single().Sended, 30), "earlier transfer not sent");
+                Assert.Equal(new[] { "2024-03-13 SAMPLE 2", "2024-03-14 SAMPLE 1" }, tallies(received().Single()));
+                Assert.Equal(3, app.getDataItemList().Single().MeasureCount);
+
+                Assert.True(AppHarness.Pump(() => AppHarness.Get<Panel>(window, "panel_iCheckInfo_Connected").Parent != null, 20), "device panel not shown");
+                AppHarness.Click(window, "buttonReaderStartTransfer_Click");
+                Assert.True(AppHarness.Pump(() => app.getDataItemList().Count == 2 && app.getDataItemList()[1].Sended, 30), "transfer not sent");
+                DataItem item = app.getDataItemList()[1];
+                Assert.Equal(5, item.MeasureCount);
+                Assert.Equal(new[] { "2024-03-13 SAMPLE 2", "2024-03-14 SAMPLE 3" }, tallies(received()[1]));
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = culture;
+                AppHarness.Close(window);
+            }
         }
 
         [Fact]
         public void TamperedUploadIsRefusedAndNotSaved()
         {
             startServer();
-            EncryptionController enc = exchangeKeys();
+            EncryptionController enc = new EncryptionController();
+            ManualResetEvent ready = new ManualResetEvent(false);
+            enc.event_ENC_encryptingReady += () => ready.Set();
+            enc.keyExchange();
+            Assert.True(ready.WaitOne(30000));
             char[] body = enc.encryptAES("<UserInformations />").ToCharArray();
+            // past the IV: a ciphertext byte changes
             body[24] = body[24] == 'A' ? 'B' : 'A';
 
             Assert.Equal(string.Empty, ServerController.sendPostData(new string(body), "api/userdata/v1/postUserInformation"));
-            Assert.Empty(receivedUserInformations());
+            Assert.Empty(received());
         }
 
         #region helpers
@@ -121,46 +211,32 @@ namespace ZalsaTia.Tests
             _server.Start();
         }
 
-        private EncryptionController exchangeKeys()
+        /// <summary>
+        /// newest.xml naming the app file ZalsaTia.exe with an MD5 that no file has.
+        /// </summary>
+        private void writeNewest(VersionNumber version, params string[] files)
         {
-            EncryptionController enc = new EncryptionController();
-            ManualResetEvent ready = new ManualResetEvent(false);
-            enc.event_ENC_encryptingReady += () => ready.Set();
-            enc.keyExchange();
-            Assert.True(ready.WaitOne(30000));
-            return enc;
+            ZalsaTiaUpdateInformation info = new ZalsaTiaUpdateInformation(version)
+            {
+                AppName = "ZalsaTia.exe",
+                HashCode = new HashCode() { Version = HashCode.HashVersion.MD5, Hash = "00000000000000000000000000000000" },
+                DownloadStrings = files.Select(f => "http://127.0.0.1:" + _port + "/downloads/" + f).ToList()
+            };
+            using (StreamWriter writer = new StreamWriter(Path.Combine(_serverFolder, "newest.xml")))
+                new XmlSerializer(typeof(ZalsaTiaUpdateInformation)).Serialize(writer, info);
         }
 
         /// <summary>
-        /// One transfer as the TransmissionController hands it to Data.
+        /// What the stand-in saved, oldest first.
         /// </summary>
-        private static void transfer(Data data, byte[] bytes)
-        {
-            foreach (byte b in bytes)
-                data.operation_Data_newDataAvaiable(b);
-            data.operation_Data_TransmissionEnded(true, new USBDeviceInfo("dev", "COM1", "FT1", true));
-        }
-
-        /// <summary>
-        /// An 81-byte T1 record of the given BCD day in March 2024, 10:00:00.
-        /// </summary>
-        private static byte[] t1Record(byte day)
-        {
-            byte[] record = new byte[81];
-            record[7] = day;
-            record[8] = 0x03;
-            record[9] = 0x24;
-            record[10] = 0x10;
-            return record;
-        }
-
-        private List<UserInformations> receivedUserInformations()
+        private List<UserInformations> received()
         {
             string folder = Path.Combine(_serverFolder, "received");
             if (!Directory.Exists(folder))
                 return new List<UserInformations>();
             XmlSerializer serializer = new XmlSerializer(typeof(UserInformations));
-            return Directory.GetFiles(folder).Select(f => (UserInformations)serializer.Deserialize(new StringReader(File.ReadAllText(f)))).ToList();
+            return Directory.GetFiles(folder).OrderBy(f => f)
+                .Select(f => (UserInformations)serializer.Deserialize(new StringReader(File.ReadAllText(f)))).ToList();
         }
 
         private static string[] tallies(UserInformations info)

@@ -19,6 +19,10 @@ namespace ZalsaTia.Tests
             string folder = Path.Combine(Path.GetTempPath(), "zalsatia-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
+            // No test reaches the vendor's hosts: ping and server go to a closed loopback port.
+            Properties.Settings.Default["ServerHost"] = "127.0.0.1";
+            Properties.Settings.Default["ServerPort"] = 1;
+            Properties.Settings.Default["PingHost"] = "127.0.0.1";
             return folder;
         }
     }

@@ -8,8 +8,9 @@ using System.Linq;
 using System.Text;
 using Xunit;
 using ZalsaTia.App.Data;
-using ZalsaTia.App.Data.Export;
+using ZalsaTia.App;
 using ZalsaTia.App.Devices.USBSerialDevices;
+using ZalsaTia.View;
 
 namespace ZalsaTia.Tests
 {
@@ -43,7 +44,26 @@ namespace ZalsaTia.Tests
             foreach (byte b in Encoding.ASCII.GetBytes(text))
                 data.operation_Data_newDataAvaiable(b);
             data.operation_Data_TransmissionEnded(true, device);
+            AppHarness.SeedConfig(folder);
             return listed.Last();
+        }
+
+        /// <summary>
+        /// Exports the way the documents list's buttons do: through AppController, on the item of
+        /// its list.
+        /// </summary>
+        static void ThroughApp(Action<AppController, DataItem> export)
+        {
+            formMainWindow window = AppHarness.Open();
+            try
+            {
+                AppController app = AppHarness.Get<AppController>(window, "_appController");
+                export(app, app.getDataItemList().Single());
+            }
+            finally
+            {
+                AppHarness.Close(window);
+            }
         }
 
         [Fact]
@@ -52,7 +72,7 @@ namespace ZalsaTia.Tests
             string folder;
             DataItem item = Transfer(Header + Rows, out folder);
             string file = Path.Combine(folder, "m.xlsx");
-            Exporter.exportXLSX(item, file);
+            ThroughApp((app, listed) => app.ExportEXCEL(listed, file));
 
             using (ExcelPackage package = new ExcelPackage(new FileInfo(file)))
             {
@@ -74,7 +94,7 @@ namespace ZalsaTia.Tests
             string folder;
             DataItem item = Transfer(Header + Rows, out folder);
             string file = Path.Combine(folder, "m.csv");
-            Exporter.ExportCSV(item, file);
+            ThroughApp((app, listed) => app.ExportCSV(listed, file));
 
             string[] lines = File.ReadAllLines(file);
             Assert.Equal(new string[] {
@@ -90,7 +110,7 @@ namespace ZalsaTia.Tests
             string folder;
             DataItem item = Transfer(Header + Rows, out folder);
             string file = Path.Combine(folder, "m.pdf");
-            Exporter.exportPDF(item, file);
+            ThroughApp((app, listed) => app.ExportPDF(listed, file));
 
             Assert.Equal("%PDF", Encoding.ASCII.GetString(File.ReadAllBytes(file), 0, 4));
             PdfDocument document = PdfReader.Open(file, PdfDocumentOpenMode.Import);
@@ -102,9 +122,12 @@ namespace ZalsaTia.Tests
         {
             string folder;
             DataItem item = Transfer(Header, out folder);
-            Exporter.exportXLSX(item, Path.Combine(folder, "m.xlsx"));
-            Exporter.ExportCSV(item, Path.Combine(folder, "m.csv"));
-            Exporter.exportPDF(item, Path.Combine(folder, "m.pdf"));
+            ThroughApp((app, listed) =>
+            {
+                app.ExportEXCEL(listed, Path.Combine(folder, "m.xlsx"));
+                app.ExportCSV(listed, Path.Combine(folder, "m.csv"));
+                app.ExportPDF(listed, Path.Combine(folder, "m.pdf"));
+            });
 
             using (ExcelPackage package = new ExcelPackage(new FileInfo(Path.Combine(folder, "m.xlsx"))))
                 Assert.Equal(1, package.Workbook.Worksheets[1].Dimension.End.Row);

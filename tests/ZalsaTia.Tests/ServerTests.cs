@@ -14,6 +14,7 @@ using Xunit;
 using ZalsaTia.App;
 using ZalsaTia.App.Data;
 using ZalsaTia.App.Devices.USBSerialDevices;
+using ZalsaTia.App.GIS;
 using ZalsaTia.App.Server;
 using ZalsaTia.App.Update;
 using ZalsaTia.Properties;
@@ -173,7 +174,8 @@ namespace ZalsaTia.Tests
                 Assert.Equal(new[] { "2024-03-13 SAMPLE 2", "2024-03-14 SAMPLE 1" }, tallies(received().Single()));
                 Assert.Equal(3, app.getDataItemList().Single().MeasureCount);
 
-                Assert.True(AppHarness.Pump(() => AppHarness.Get<Panel>(window, "panel_iCheckInfo_Connected").Parent != null, 20), "device panel not shown");
+                Panel holder = AppHarness.Get<Panel>(window, "panelDataHolder");
+                Assert.True(AppHarness.Pump(() => AppHarness.Get<Panel>(window, "panel_iCheckInfo_Connected").Parent == holder, 20), "device panel not shown");
                 AppHarness.Click(window, "buttonReaderStartTransfer_Click");
                 Assert.True(AppHarness.Pump(() => app.getDataItemList().Count == 2 && app.getDataItemList()[1].Sended, 30), "transfer not sent");
                 DataItem item = app.getDataItemList()[1];
@@ -202,6 +204,33 @@ namespace ZalsaTia.Tests
 
             Assert.Equal(string.Empty, ServerController.sendPostData(new string(body), "api/userdata/v1/postUserInformation"));
             Assert.Empty(received());
+        }
+
+        /// <summary>
+        /// The GIS post goes out only for a transfer started from the GIS button, once.
+        /// </summary>
+        [Fact]
+        public void GisPostsTheLastTransferOnlyAfterAGisClick()
+        {
+            startServer();
+            USBDeviceInfo device = new USBDeviceInfo("1\\" + Chip, "USB", Chip, true) { DeviceSerialNumber = "IR123456789", MeasureType = ICheckMeasureType.IRON };
+            Data data = new Data();
+            foreach (byte b in Encoding.ASCII.GetBytes("Date,Batch,Sample,Iron\r\n13.03.24 10:00:00,1,1,4.5\r\n"))
+                data.operation_Data_newDataAvaiable(b);
+            data.operation_Data_TransmissionEnded(true, device);
+            GISHelper gis = new GISHelper(new ServerController());
+            gis.event_needLastFile += () => data._data_dataList.Last();
+            string folder = Path.Combine(_serverFolder, "received");
+
+            gis.operation_GIS_TransmissionEnded(true, device);
+            Assert.False(Directory.Exists(folder));
+
+            gis.setGISClicked();
+            gis.operation_GIS_TransmissionEnded(true, device);
+            gis.operation_GIS_TransmissionEnded(true, device);
+            string posted = File.ReadAllText(Assert.Single(Directory.GetFiles(folder)));
+            Assert.Contains("IR123456789", posted);
+            Assert.Contains("<concentration>4.5</concentration>", posted);
         }
 
         #region helpers

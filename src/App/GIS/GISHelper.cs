@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 using ZalsaTia.App.Data;
@@ -46,14 +47,14 @@ namespace ZalsaTia.App.GIS
             new XmlSerializer(typeof(GISData)).Serialize(writer, data);
             ServerController.sendPostData(writer.ToString(), "api/userdata/v1/postGISData");
         }
+    }
 
-        /// <summary>
-        /// What is posted: the device and the measurements of one transfer.
-        /// </summary>
-        public class GISData
-        {
-            public USBDeviceInfo Device { get; set; }
-            public System.Collections.Generic.List<MeasureItem> Measurements { get; set; }
-        }
+    /// <summary>
+    /// What GISHelper posts: the device and the measurements of one transfer.
+    /// </summary>
+    public class GISData
+    {
+        public USBDeviceInfo Device { get; set; }
+        public List<MeasureItem> Measurements { get; set; }
     }
 }

@@ -57,8 +57,23 @@ namespace ZalsaTia.Tests
         }
 
         /// <summary>
-        /// Starts the transfer and waits until the documents list shows its row.
+        /// Opens the window with a device that sends these bytes, enters its data, starts the
+        /// transfer, waits until the documents list shows its row and closes the window.
         /// </summary>
+        private DataItem transfer(byte[] sends, string name, string serial)
+        {
+            formMainWindow window = openWithDevice(sends);
+            try
+            {
+                enter(window, name, "Ruth", serial);
+                return transfer(window);
+            }
+            finally
+            {
+                AppHarness.Close(window);
+            }
+        }
+
         private static DataItem transfer(formMainWindow window)
         {
             AppHarness.Click(window, "buttonReaderStartTransfer_Click");
@@ -119,17 +134,7 @@ namespace ZalsaTia.Tests
             string csv = "Matrix,Date,Batch,Sample,Iron\r\n" +
                          "Blood,01.02.24 10:00:00,1,1,4.5\r\n" +
                          "Blood,01.02.24 10:05:00,1,2,5.0\r\n";
-            formMainWindow window = openWithDevice(Encoding.ASCII.GetBytes(csv));
-            DataItem item;
-            try
-            {
-                enter(window, "Bench 2", "Ruth", "IR123456789");
-                item = transfer(window);
-            }
-            finally
-            {
-                AppHarness.Close(window);
-            }
+            DataItem item = transfer(Encoding.ASCII.GetBytes(csv), "Bench 2", "IR123456789");
 
             List<MeasureItem> rows = Data.DeSerializeMeasurementStatic(item);
             Assert.Equal(new[] { "1", "2" }, rows.Select(r => r.sample));
@@ -143,7 +148,7 @@ namespace ZalsaTia.Tests
 
             // the documents list is kept across a restart
             File.Delete(Path.Combine(_devices, Chip));
-            window = AppHarness.Open();
+            formMainWindow window = AppHarness.Open();
             try
             {
                 ListView list = AppHarness.Get<ListView>(window, "listViewDocuments");
@@ -162,17 +167,7 @@ namespace ZalsaTia.Tests
             AppHarness.SeedConfig(_data);
             List<byte> records = DecodeTests.T1Record(0x15, 0x03, 0x24, 0x13, 0x45, 0x59, 300, 4.25f);
             records.AddRange(DecodeTests.T1Record(0x16, 0x03, 0x24, 0x08, 0x00, 0x00, 310, 3.5f));
-            formMainWindow window = openWithDevice(records.ToArray());
-            DataItem item;
-            try
-            {
-                enter(window, "Bench 1", "Ruth", "ZN123456789");
-                item = transfer(window);
-            }
-            finally
-            {
-                AppHarness.Close(window);
-            }
+            DataItem item = transfer(records.ToArray(), "Bench 1", "ZN123456789");
 
             List<MeasureItem> rows = Data.DeSerializeMeasurementStatic(item);
             Assert.Equal(new[] { "15.03.24 13:45:59", "16.03.24 08:00:00" }, rows.Select(r => r.datetime));

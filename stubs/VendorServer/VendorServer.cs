@@ -155,7 +155,11 @@ namespace VendorServer
 
         private void send(HttpListenerContext context, string text)
         {
-            byte[] bytes = Encoding.UTF8.GetBytes(text);
+            send(context, Encoding.UTF8.GetBytes(text));
+        }
+
+        private void send(HttpListenerContext context, byte[] bytes)
+        {
             context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
         }
@@ -167,9 +171,7 @@ namespace VendorServer
                 context.Response.StatusCode = 404;
                 return;
             }
-            byte[] bytes = File.ReadAllBytes(file);
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            send(context, File.ReadAllBytes(file));
         }
     }
 }

@@ -328,10 +328,7 @@ namespace ZalsaTia.View
           }else
           {
               // remove entries..
-              foreach (ListViewItem itm in this.listViewDocuments.Items)
-              {
-                  listViewDocuments.Items.Remove(itm);
-              }
+              this.listViewDocuments.Items.Clear();
               
               if (dataList != null)
               {

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 using ZalsaTia.App.Data;
 using ZalsaTia.App;
@@ -31,20 +32,25 @@ namespace ZalsaTia.Tests
         static DataItem Transfer(string text, out string folder)
         {
             folder = TestEnv.NewDataFolder();
+            DataItem item = Transfer(new Data(), "SN-42", text);
+            AppHarness.SeedConfig(folder);
+            return item;
+        }
+
+        static DataItem Transfer(Data data, string serial, string text)
+        {
             USBDeviceInfo device = new USBDeviceInfo("1234\\A1", "USB", "A1", true)
             {
-                DeviceSerialNumber = "SN-42",
+                DeviceSerialNumber = serial,
                 DeviceName = "Lab 1",
                 Operator = "Doe, Jane",
                 MeasureType = ICheckMeasureType.IODINE
             };
             List<DataItem> listed = null;
-            Data data = new Data();
             data.event_Data_dataListChanged += list => listed = list;
             foreach (byte b in Encoding.ASCII.GetBytes(text))
                 data.operation_Data_newDataAvaiable(b);
             data.operation_Data_TransmissionEnded(true, device);
-            AppHarness.SeedConfig(folder);
             return listed.Last();
         }
 
@@ -102,6 +108,39 @@ namespace ZalsaTia.Tests
                 "matrix,datetime,batch,sample,volume,blankValue,rawValue,concentration,temperature,qualityControl,substance",
                 "salt,01.02.24 10:00:00,7,1,100,12 13,400 410,15.5,22.1,ok,Iodine",
                 "salt,01.02.24 10:05:00,7,2,100,11 14,420 415,16.0,22.3,ok,Iodine" }, lines);
+        }
+
+        /// <summary>
+        /// The upload refreshes the documents list with the list it already shows; each refresh
+        /// must leave one row per transfer, newest first, so the clicked row exports its transfer.
+        /// </summary>
+        [Fact]
+        public void RefreshedListKeepsOneRowPerTransferAndExportsTheSelectedOne()
+        {
+            string folder = TestEnv.NewDataFolder();
+            Data data = new Data();
+            Transfer(data, "SN-1", Header + Rows);
+            Transfer(data, "SN-2", Header + Rows);
+            AppHarness.SeedConfig(folder);
+            formMainWindow window = AppHarness.Open();
+            try
+            {
+                List<DataItem> dataList = AppHarness.Get<List<DataItem>>(window, "_dataList");
+                window.operation_View_DataListChanged(dataList);
+                window.operation_View_DataListChanged(dataList);
+
+                ListView list = AppHarness.Get<ListView>(window, "listViewDocuments");
+                Assert.Equal(new[] { "SN-2", "SN-1" }, list.Items.Cast<ListViewItem>().Select(r => r.SubItems[1].Text));
+                list.Items[0].Selected = true;
+                int index = list.Items.Count - list.SelectedIndices[0] - 1;
+                string file = Path.Combine(folder, "m.csv");
+                AppHarness.Get<AppController>(window, "_appController").ExportCSV(dataList[index], file);
+                Assert.StartsWith("IODINE,SN-2,", File.ReadAllLines(file)[0]);
+            }
+            finally
+            {
+                AppHarness.Close(window);
+            }
         }
 
         [Fact]

@@ -35,12 +35,14 @@ namespace
         }
 
         /// <summary>
-        /// Accepts a single client and then returns, so later connections are never accepted.
+        /// Accepts a single client, stops listening and then returns, so later connections are
+        /// refused.
         /// </summary>
         private void listenForClient()
         {
             _tcpListener.Start();
             TcpClient client = _tcpListener.AcceptTcpClient();
+            _tcpListener.Stop();
             try //Prevent to Access a Destroyed TCPClient
             {
                 Thread clientThread = new Thread(new ParameterizedThreadStart(clientHandleMethode));
@@ -144,7 +146,7 @@ namespace
             USBDeviceList list = new USBDeviceList();
             try
             {
-                ManagementObjectCollection devices = searcher.Get();
+                using (ManagementObjectCollection devices = searcher.Get())
                 foreach (System.Management.ManagementObject device in devices)
                 {
                     // Only devices whose DeviceID contains VID_0403 and PID_6001 are listed.
@@ -198,6 +200,7 @@ namespace
             {
               
             }
+            searcher.Dispose();
 			return list;
         }
     }

@@ -34,7 +34,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> _objects;
 
@@ -49,9 +49,14 @@ namespace System.Management
         {
             return _objects.GetEnumerator();
         }
+
+        // WMI's collection holds COM objects; this one holds nothing to release.
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private static readonly string[] PnPEntityProperties = { "DeviceID", "Caption", "Status" };
         private readonly string _query;
@@ -82,6 +87,11 @@ namespace System.Management
                 entities.Add(new ManagementObject(properties));
             }
             return new ManagementObjectCollection(entities);
+        }
+
+        // Nothing to release: the entities are read anew on each Get.
+        public void Dispose()
+        {
         }
     }
 }

@@ -33,6 +33,26 @@ namespace ZalsaTia.Tests
             Assert.Equal("ok", item.qualityControl);
         }
 
+        /// <summary>
+        /// Line feeds alone end a line, an empty field keeps its column, and a first row shorter
+        /// than the header is skipped, not mapped.
+        /// </summary>
+        [Fact]
+        public void T3ReadsEmptyFieldsAndLfLinesAndSkipsRowsShorterThanTheHeader()
+        {
+            string text = "Date,Batch,Sample,Matrix,Iron\n" +
+                          "01.02.24 09:00:00,1\n" +
+                          "\n" +
+                          "01.02.24 10:00:00,1,2,,4.5\n" +
+                          "01.02.24 11:00:00,1,3,Urine,\n" +
+                          "01.02.24 12:00:00,1,4,Urine,5.0";
+            List<MeasureItem> items = DataT3Decode.Decode(Encoding.ASCII.GetBytes(text).ToList(), new USBDeviceInfo());
+
+            Assert.Equal(new[] { "2", "3", "4" }, items.Select(i => i.sample));
+            Assert.Equal(new[] { "", "Urine", "Urine" }, items.Select(i => i.matrix));
+            Assert.Equal(new[] { "4.5", "", "5.0" }, items.Select(i => i.concentration));
+        }
+
         [Fact]
         public void T3WithoutDataGivesNull()
         {

@@ -93,29 +93,34 @@ namespace ZalsaTia.App.Data
             }
 
             //save state
-            SerializeDataList();
             // Reloading replaces _data_dataList with a new list object, so the list passed to
-            // dataListChanged listeners is no longer the current one.
-            DeSerializeDataList();
+            // dataListChanged listeners is no longer the current one. A list that could not be
+            // saved is kept, not replaced by the older file.
+            if (SerializeDataList())
+                DeSerializeDataList();
 
         }
 
 
 
-        public void SerializeDataList()
+        /// <summary>
+        /// Returns false when the list file could not be written.
+        /// </summary>
+        public bool SerializeDataList()
         {
             XmlSerializer serializer = new XmlSerializer(_data_dataList.GetType());
             try
             {
                 // The list file is overwritten on every save, not appended.
-                TextWriter textWriter = new StreamWriter(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "datalist.xml"), false);
-                serializer.Serialize(textWriter, _data_dataList);
-                textWriter.Close();
+                using (TextWriter textWriter = new StreamWriter(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "datalist.xml"), false))
+                    serializer.Serialize(textWriter, _data_dataList);
             }
             catch (Exception ce)
             {
                 LOG.LOG.Log("Exception", "serialize datalist" + ce);
+                return false;
             }
+            return true;
         }
         public void DeSerializeDataList()
         {
@@ -163,9 +168,8 @@ namespace ZalsaTia.App.Data
             dataItem.FileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), randomString(20) + ".xml");
             dataItem.Datetime = DateTime.Now;
             XmlSerializer serializer = new XmlSerializer(data.GetType());
-            TextWriter textWriter = new StreamWriter(dataItem.FileName, false);
-            serializer.Serialize(textWriter, data);
-            textWriter.Close();
+            using (TextWriter textWriter = new StreamWriter(dataItem.FileName, false))
+                serializer.Serialize(textWriter, data);
 
             return dataItem;
         }
@@ -178,10 +182,9 @@ namespace ZalsaTia.App.Data
             List<MeasureItem> list=new List<MeasureItem>();
             try
             {
-                TextReader textReader = new StreamReader(item.FileName);
                 XmlSerializer serializer = new XmlSerializer(list.GetType());
-                list = (List<MeasureItem>)serializer.Deserialize(CreateSafeReader(textReader));
-                textReader.Close();
+                using (TextReader textReader = new StreamReader(item.FileName))
+                    list = (List<MeasureItem>)serializer.Deserialize(CreateSafeReader(textReader));
             }
             catch (Exception e)
             {
@@ -199,10 +202,9 @@ namespace ZalsaTia.App.Data
             List<MeasureItem> list = new List<MeasureItem>();
             try
             {
-                TextReader textReader = new StreamReader(item.FileName);
                 XmlSerializer serializer = new XmlSerializer(list.GetType());
-                list = (List<MeasureItem>)serializer.Deserialize(CreateSafeReader(textReader));
-                textReader.Close();
+                using (TextReader textReader = new StreamReader(item.FileName))
+                    list = (List<MeasureItem>)serializer.Deserialize(CreateSafeReader(textReader));
             }
             catch (Exception e)
             {

@@ -56,13 +56,13 @@ namespace ZalsaTia.App.Data
                 if (data[i] == sign)
                 {
                     result.Add(data.GetRange(start, i - start).ToArray());
-                    i++;
-                    start = i;
+                    start = i + 1;
                 }
             }
-            if (start != data.Count)
+            // A separator at the end leaves an empty last chunk, such as an empty last field.
+            if (data.Count > 0)
             {
-                result.Add(data.GetRange(start, data.Count - start - 1).ToArray());
+                result.Add(data.GetRange(start, data.Count - start).ToArray());
             }
 
             return result;
@@ -84,9 +84,10 @@ namespace ZalsaTia.App.Data
         }
         private static string ByteArrayToString(byte[] arr)
         {
-            // ASCII decoding turns bytes above 0x7F into '?'.
+            // ASCII decoding turns bytes above 0x7F into '?'. The CR of a CR LF line end is not
+            // part of the last field.
             ASCIIEncoding enc = new ASCIIEncoding();
-            return enc.GetString(arr);
+            return enc.GetString(arr).TrimEnd('\r');
         }
     }
 }

@@ -37,6 +37,10 @@ namespace ZalsaTia.App.Data
         public int qualityControlPos { get; set; }
 
         public int substancePos { get; set; }
+        /// <summary>
+        /// The number of header captions; a data row must have as many fields.
+        /// </summary>
+        public int columnCount { get; set; }
 
         public MeasureItemMap()
         {  /* Initializing possible caption names */
@@ -77,6 +81,7 @@ namespace ZalsaTia.App.Data
         /// </summary>
         public void Analyze(List<string> data)
         {
+            columnCount = data.Count;
             for (int i = 0; i < data.Count; i++)
             {
                 foreach (string name in matrix)
@@ -253,17 +258,16 @@ namespace ZalsaTia.App.Data
         }
 
         /// <summary>
-        /// The header has already been removed, so data[0] is the first data row. Its field count
-        /// is the length every other row must match. Rows of another length, such as a trailing
-        /// partial line, are skipped. An empty list returns an empty result without reading
-        /// data[0].
+        /// The header has already been removed, so data holds only data rows. Each row must have
+        /// as many fields as the header had captions. Rows of another length, such as a trailing
+        /// partial line, are skipped.
         /// </summary>
         public List<MeasureItem> MapList(List<List<string>> data)
         {
             List<MeasureItem> result = new List<MeasureItem>();
             foreach(List<string> line in data)
             {
-                if (line.Count == data[0].Count)
+                if (line.Count == columnCount)
                 {
                     result.Add(MapItem(line));
                 }   

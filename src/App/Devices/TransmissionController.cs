@@ -101,7 +101,7 @@ namespace ZalsaTia.App.Devices {
         /// <summary>
         /// Opens the chip by its serial number. While the open fails it retries, up to 11 attempts
         /// with 100 ms pauses (about 1.1 s in all). A failure in any later configuration step
-        /// returns at once without retrying.
+        /// closes the chip and returns at once without retrying.
         /// </summary>
         void ReadDataFromT3 (USBDeviceInfo device)
         {
@@ -117,21 +117,21 @@ namespace ZalsaTia.App.Devices {
                     // The link runs at 38400 baud, 8 data bits, 1 stop bit, no parity, with
                     // RTS/CTS handshaking.
                     ftStatus = _myFtdiDevice.SetBaudRate(38400);
-                    if (ftStatus != FTDI.FT_STATUS.FT_OK) return;
+                    if (ftStatus != FTDI.FT_STATUS.FT_OK) { _myFtdiDevice.Close(); return; }
                     ftStatus = _myFtdiDevice.SetDataCharacteristics(
                         FTDI.FT_DATA_BITS.FT_BITS_8,
                         FTDI.FT_STOP_BITS.FT_STOP_BITS_1,
                         FTDI.FT_PARITY.FT_PARITY_NONE);
-                    if (ftStatus != FTDI.FT_STATUS.FT_OK) return;
+                    if (ftStatus != FTDI.FT_STATUS.FT_OK) { _myFtdiDevice.Close(); return; }
 
                     // 0x11 and 0x13 are the XON/XOFF characters the call requires; they take
                     // effect only under XON/XOFF flow control.
                     ftStatus = _myFtdiDevice.SetFlowControl(FTDI.FT_FLOW_CONTROL.FT_FLOW_RTS_CTS, 0x11, 0x13);
-                    if (ftStatus != FTDI.FT_STATUS.FT_OK) return;
+                    if (ftStatus != FTDI.FT_STATUS.FT_OK) { _myFtdiDevice.Close(); return; }
 
                     // Reads wait up to 5000 ms.
                     ftStatus = _myFtdiDevice.SetTimeouts(5000, 0);
-                    if (ftStatus != FTDI.FT_STATUS.FT_OK) return;
+                    if (ftStatus != FTDI.FT_STATUS.FT_OK) { _myFtdiDevice.Close(); return; }
 
                     // Raised after the link is configured and before any data is requested or
                     // read.
@@ -151,7 +151,7 @@ namespace ZalsaTia.App.Devices {
                         String command = "d\r\n";
                         uint bytesWriten = 0;
                         ftStatus = _myFtdiDevice.Write(command, command.Length, ref bytesWriten);
-                        if (ftStatus != FTDI.FT_STATUS.FT_OK) return;
+                        if (ftStatus != FTDI.FT_STATUS.FT_OK) { _myFtdiDevice.Close(); return; }
                         Thread.Sleep(100);
                         Thread dataReader = new Thread(this.waitForSerialPortData);
                         dataReader.Start(this._myFtdiDevice);
@@ -210,7 +210,9 @@ namespace ZalsaTia.App.Devices {
             catch (System.Exception e)
             {
                 LOG.LOG.Log("Exception", " on Transmission " + e);
-                event_TC_TransmissionEnded.Invoke(false, _device);
+                _myFtdiDevice.Close();
+                if (event_TC_TransmissionEnded != null)
+                    event_TC_TransmissionEnded.Invoke(false, _device);
             }
 
             return;

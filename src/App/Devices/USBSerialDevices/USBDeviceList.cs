@@ -244,8 +244,9 @@ namespace ZalsaTia.App.Devices.USBSerialDevices
         }
         public override int GetHashCode()
         {
-            // Throws if InstanceName or ChipSerialNumber is null.
-            return this.InstanceName.GetHashCode() ^ this.ChipSerialNumber.GetHashCode();
+            // Built from InstanceName alone, which Equals compares, so equal entries hash alike.
+            // Throws if InstanceName is null.
+            return this.InstanceName.GetHashCode();
         }
         // Update current "USBDeviceInfo" need information from source "obj"('DeviceSerialNumber',...)
         public void updateDataWith(USBDeviceInfo obj)

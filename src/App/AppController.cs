@@ -163,8 +163,9 @@ namespace ZalsaTia.App
             #region Sharc Object
             _SharedObjects.event_SharedObject_DeviceChanged += _View.operation_MainView_DeviceChange;
             // A known device goes to the configuration helper as already configured; an unknown
-            // device takes the separate user-configuration event below.
+            // device takes the separate user-configuration event below, and the view shows it too.
             _SharedObjects.event_SharedObject_DeviceChanged += _UDCH.operation_UDHC_DeviceAlreadyConfigured;
+            _SharedObjects.event_SharedObject_DeviceNeedUserConfiguration += _View.operation_MainView_DeviceChange;
             _SharedObjects.event_SharedObject_DeviceNeedUserConfiguration += _UDCH.operation_UDCH_DeviceUserConfigurtion;
             #endregion
             #region UDCH
@@ -349,7 +350,9 @@ namespace ZalsaTia.App
         }
         ~AppController()
         {
-            _DevicesHandler.Dispose(true);
+            // Stops the polling thread, which nothing else ends; the handler is missing when the
+            // constructor threw before creating it.
+            if (_DevicesHandler != null) _DevicesHandler.Dispose(true);
             Dispose(false);
         }
         #endregion

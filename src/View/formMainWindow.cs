@@ -344,7 +344,7 @@ namespace ZalsaTia.View
                               item.Device.DeviceSerialNumber.ToString(),
                               item.Device.DeviceName,
                               item.Device.Operator,
-                              item.Datetime.ToString().Substring(0, item.Datetime.ToString().Length -3),
+                              item.Datetime.ToString("g"),
                               measureCount
                       }));
                       
@@ -1096,7 +1096,8 @@ namespace ZalsaTia.View
                 }
                 this.button_RssLoad.Visible = true;
                 this.comboBox_Feeds.Visible = true;
-                this.comboBox_Feeds.SelectedIndex = 0;
+                if (this.comboBox_Feeds.Items.Count > 0)
+                    this.comboBox_Feeds.SelectedIndex = 0;
             }
             
 

@@ -40,6 +40,9 @@ namespace ZalsaTia.Tests
         [Fact]
         public void ValidatedEntryIsSavedInConfigOnDispose()
         {
+            List<string> raised = new List<string>();
+            _shared.event_SharedObject_DeviceNeedUserConfiguration += d => raised.Add("configure");
+            _shared.event_SharedObject_DeviceChanged += d => raised.Add("changed");
             _shared.operation_SharedObject_DevicesChanged(plugged("FT1"));
             USBDeviceInfo device = Assert.Single(_shown);
             Assert.Null(device.DeviceName);
@@ -49,6 +52,8 @@ namespace ZalsaTia.Tests
             device.DeviceSerialNumber = "CA123456789";
             device.MeasureType = ICheckMeasureType.CAROTENE;
             _udch.operation_UDCH_UserUpdateReady(device, null);
+            // an unknown device asks for its configuration; once entered it is only changed
+            Assert.Equal(new[] { "configure", "changed" }, raised);
             _shared.Dispose();
 
             USBDeviceInfo stored = Assert.Single(AppHarness.ReadConfig(_data)._SavedDevices);

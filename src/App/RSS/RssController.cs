@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 using ZalsaTia.App.Server;
 using System.Xml;
@@ -29,6 +30,8 @@ namespace ZalsaTia.App.RSS
 
         public void pull()
         {
+            // A load that is still running is not started again.
+            if (_rssThread != null && _rssThread.IsAlive) return;
             if (_rssThread != null)
                 _rssThread.Start();
             else
@@ -39,23 +42,38 @@ namespace ZalsaTia.App.RSS
         }
         private void startLoading()
         {
-            XmlReader r = XmlReader.Create(ServerController.getServerPath() + "RSS");
+            XmlReader r = null;
             MemoryStream m = new MemoryStream();
-            XmlDocument d = new XmlDocument();
-            XmlWriterSettings settings = new XmlWriterSettings
+            XmlWriter w = null;
+            try
             {
-                Indent = true,
-                IndentChars = " ",
-                OmitXmlDeclaration = true,
-                Encoding = new UTF8Encoding(false)
-            };
-            XmlWriter w = XmlWriter.Create(m, settings);
-            
-            SyndicationFeed  feeds = SyndicationFeed.Load(r);
-            r.Close();
-            
-            if (event_RSS_rssLoaded != null)
-                event_RSS_rssLoaded(feeds);
+                r = XmlReader.Create(ServerController.getServerPath() + "RSS");
+                XmlDocument d = new XmlDocument();
+                XmlWriterSettings settings = new XmlWriterSettings
+                {
+                    Indent = true,
+                    IndentChars = " ",
+                    OmitXmlDeclaration = true,
+                    Encoding = new UTF8Encoding(false)
+                };
+                w = XmlWriter.Create(m, settings);
+
+                SyndicationFeed  feeds = SyndicationFeed.Load(r);
+
+                if (event_RSS_rssLoaded != null)
+                    event_RSS_rssLoaded(feeds);
+            }
+            catch (Exception e)
+            {
+                // An unreachable server or a malformed feed ends this load, not the program.
+                LOG.LOG.Log("Exception", "loading rss " + e);
+            }
+            finally
+            {
+                if (r != null) r.Close();
+                if (w != null) w.Close();
+                m.Dispose();
+            }
             _rssThread = null;
         }
     }

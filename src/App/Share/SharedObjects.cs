@@ -42,11 +42,11 @@ namespace ZalsaTia.App.Share
                 catch (Exception e)
                 {
                     LOG.LOG.Log("Exception", "reading config Data -> delete old data " + e);
+                    _data = new ConfigData();
                     try
                     {
                         reader.Close();
                         File.Delete(pathToFile);
-                        _data = new ConfigData();
                     }
                     catch (Exception)
                     {
@@ -84,11 +84,13 @@ namespace ZalsaTia.App.Share
             }
             if (_pugedDevices.needUserUpdate())
             {
-                event_SharedObject_DeviceChanged(_pugedDevices);
+                if (event_SharedObject_DeviceNeedUserConfiguration != null)
+                    event_SharedObject_DeviceNeedUserConfiguration(_pugedDevices);
             }
             else
             {
-                event_SharedObject_DeviceChanged(_pugedDevices);
+                if (event_SharedObject_DeviceChanged != null)
+                    event_SharedObject_DeviceChanged(_pugedDevices);
             }
         }
         public void operation_SharedObject_UserUpdatedData(USBDeviceList devices)
@@ -131,7 +133,7 @@ namespace ZalsaTia.App.Share
 
         ~SharedObjects()
         {
-            Dispose();
+            Dispose(false);
         }
 
         #endregion

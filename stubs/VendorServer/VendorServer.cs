@@ -78,7 +78,12 @@ namespace VendorServer
                 catch (Exception e)
                 {
                     Console.WriteLine(e);
-                    context.Response.StatusCode = 500;
+                    // Once the answer has begun (a client that cancelled a download) the status stays.
+                    try
+                    {
+                        context.Response.StatusCode = 500;
+                    }
+                    catch (InvalidOperationException) { }
                 }
                 context.Response.Close();
             }

@@ -16,6 +16,7 @@ using ZalsaTia.App.Data;
 using ZalsaTia.App.Devices.USBSerialDevices;
 using ZalsaTia.App.GIS;
 using ZalsaTia.App.Server;
+using ZalsaTia.App.Share;
 using ZalsaTia.App.Update;
 using ZalsaTia.Properties;
 using ZalsaTia.View;
@@ -134,6 +135,15 @@ namespace ZalsaTia.Tests
                 Assert.Equal("new notes", File.ReadAllText(Path.Combine(target, "notes.txt")));
                 Assert.Equal("new app", File.ReadAllText(Path.Combine(target, "ZalsaTia.exe")));
                 Assert.Null(AppHarness.Get<object>(update, "_downloadView"));
+
+                // a file that fails ends the update: the files after it are not fetched
+                writeNewest(new VersionNumber((uint)own.Major + 1, 0, 0), "missing.txt", "notes.txt");
+                File.Delete(Path.Combine(target, "notes.txt"));
+                update.pull();
+                AppHarness.Get<Thread>(update, "_fetchThread").Join(10000);
+                AppHarness.Click(window, "buttonUpdateUpdate_Click");
+                Assert.True(AppHarness.Pump(() => AppHarness.Get<object>(update, "_downloadView") == null, 30), "download did not end");
+                Assert.False(File.Exists(Path.Combine(target, "notes.txt")));
             }
             finally
             {
@@ -202,8 +212,32 @@ namespace ZalsaTia.Tests
             // past the IV: a ciphertext byte changes
             body[24] = body[24] == 'A' ? 'B' : 'A';
 
-            Assert.Equal(string.Empty, ServerController.sendPostData(new string(body), "api/userdata/v1/postUserInformation"));
+            Assert.Null(ServerController.sendPostData(new string(body), "api/userdata/v1/postUserInformation"));
             Assert.Empty(received());
+        }
+
+        /// <summary>
+        /// With no server on the port the key exchange raises no ready, and a failed upload leaves
+        /// its transfer unsent.
+        /// </summary>
+        [Fact]
+        public void FailedKeyExchangeIsNotReadyAndAFailedUploadStaysUnsent()
+        {
+            EncryptionController enc = new EncryptionController();
+            bool ready = false;
+            enc.event_ENC_encryptingReady += () => ready = true;
+            enc.keyExchange();
+            AppHarness.Get<Thread>(AppHarness.Get<object>(enc, "_rsaController"), "_t").Join(30000);
+            Assert.False(ready);
+
+            USBDeviceInfo device = new USBDeviceInfo("1\\" + Chip, "USB", Chip, true) { DeviceSerialNumber = "IR123456789" };
+            Data data = new Data();
+            foreach (byte b in Encoding.ASCII.GetBytes("Date,Batch,Sample,Iron\r\n13.03.24 10:00:00,1,1,4.5\r\n"))
+                data.operation_Data_newDataAvaiable(b);
+            data.operation_Data_TransmissionEnded(true, device);
+            new UserInformations(new ConfigData(), data, enc).operation_Data_TransmissionCompleted(data._data_dataList.Single(), device);
+            Assert.False(data._data_dataList.Single().Sended);
+            Assert.Equal(1, data._data_dataList.Single().MeasureCount);
         }
 
         /// <summary>

@@ -22,12 +22,12 @@ namespace ZalsaTia.App.Server
 
         public void validate(string file)
         {
-            if (System.IO.File.Exists(@"C:\Users\LabUser\Desktop\cert.cer"))
+            if (System.IO.File.Exists(file))
             {
                 try
                 {
                     X509Certificate2 c = new X509Certificate2();
-                    c.Import(@"C:\Users\LabUser\Desktop\cert.cer");
+                    c.Import(file);
                     Console.WriteLine(c.ToString());
                     if (c.Verify())
                     {

@@ -40,7 +40,11 @@ namespace ZalsaTia.App.Server
         private void getServerAESSessionKey()
         {
             string encryptedAESSessionKey = ServerController.sendPostData(_rsaController.getPublicKey(), "api/userdata/v1/keys/getAESSessionKey");
-            _aesController.setKey(_rsaController.Decrypt(encryptedAESSessionKey));
+            // Without a session key from the server encrypting is not ready.
+            byte[] aesKey = encryptedAESSessionKey == null ? null : _rsaController.Decrypt(encryptedAESSessionKey);
+            if (aesKey == null)
+                return;
+            _aesController.setKey(aesKey);
 
             if (event_ENC_encryptingReady != null)
                 event_ENC_encryptingReady();

@@ -73,7 +73,14 @@ namespace ZalsaTia.App.Server
 
         public byte[] Decrypt(string base64EncodedString)
         {
-            return this.Decrypt(Convert.FromBase64String(base64EncodedString));
+            try
+            {
+                return this.Decrypt(Convert.FromBase64String(base64EncodedString));
+            }
+            catch (FormatException)
+            {
+                return null;
+            }
         }
 
         public byte[] Decrypt(byte[] encodedMessage)

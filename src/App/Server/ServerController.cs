@@ -93,7 +93,8 @@ namespace ZalsaTia.App.Server
                 return answer;
             }
             catch { }
-            return string.Empty;
+            // null, not an empty answer: the post failed.
+            return null;
         }
 
         public static string sendGetRequest(string specificPath)
@@ -184,6 +185,7 @@ namespace ZalsaTia.App.Server
             { 
                 
             }
+            resp.Close();
             return null;
         }
 

@@ -211,13 +211,14 @@ namespace ZalsaTia.App.Server
                 sww = new StringWriter();
                 writer = XmlWriter.Create(sww);
                 xsSubmit.Serialize(writer, this);
+                string answer;
                 if (_encrypter == null)
                 {
-                    ServerController.sendPostData(sww.ToString(), "api/userdata/v1/postUserInformation");
+                    answer = ServerController.sendPostData(sww.ToString(), "api/userdata/v1/postUserInformation");
                 }
                 else
                 {
-                    ServerController.sendPostData(_encrypter.encryptAES(sww.ToString()), "api/userdata/v1/postUserInformation");
+                    answer = ServerController.sendPostData(_encrypter.encryptAES(sww.ToString()), "api/userdata/v1/postUserInformation");
                 }
                 
                 // Prints the plain XML even when an encrypted copy was sent.
@@ -226,6 +227,9 @@ namespace ZalsaTia.App.Server
                 sww.Close();
                 writer = null;
                 sww = null;
+                // A post that failed leaves the items unsent.
+                if (answer == null)
+                    return false;
             }
             catch(Exception ex)
             {

@@ -30,26 +30,34 @@ namespace ZalsaTia.App.Update
             _Version = v;
         }
 
+        /// <summary>
+        /// Without a server version yet, waits for the fetch; false when none could be fetched.
+        /// </summary>
         public bool UpdateAvailable()
         {
             if (_ServerVersion == null)
             {
                 pull();
+                _fetchThread.Join();
             }
-            return _Version.isLowerThan(_ServerVersion.VersionNumber);
+            return _ServerVersion != null && _Version.isLowerThan(_ServerVersion.VersionNumber);
         }
         public void pull()
         {
             _fetchThread = new Thread(pullAvailableVersion);
             _fetchThread.Start();
         }
+        /// <summary>
+        /// Without a server version yet, waits for the fetch; null when none could be fetched.
+        /// </summary>
         public VersionNumber getServerVersion()
         {
             if (_ServerVersion == null)
             {
                 pull();
+                _fetchThread.Join();
             }
-            return _ServerVersion.VersionNumber;
+            return _ServerVersion == null ? null : _ServerVersion.VersionNumber;
         }
 
         private void pullAvailableVersion()
@@ -88,21 +96,22 @@ namespace ZalsaTia.App.Update
             {
                 Uri link = new Uri(_downloadQueue.Dequeue());
                 _downloadClient.DownloadFileAsync(link, link.Segments.Last().Replace("%20", " "));
-                _downloadView.PartXofY(_downloadQueue.Count + 1 , _ServerVersion.DownloadStrings.Count);
+                _downloadView.PartXofY(_ServerVersion.DownloadStrings.Count - _downloadQueue.Count , _ServerVersion.DownloadStrings.Count);
             }
             else
             {
                 _downloadView.Hide();
                 _downloadView.Dispose();
                 _downloadView = null;
-                fileLocation = System.IO.Directory.GetCurrentDirectory() + "\\" + _ServerVersion.AppName;
+                // Only the file name counts, so the app file stays in the download folder.
+                fileLocation = System.IO.Directory.GetCurrentDirectory() + "\\" + Path.GetFileName(_ServerVersion.AppName);
                 if (File.Exists(fileLocation) && new FileInfo(fileLocation).Length > 0)
                 {
                     if (_ServerVersion.HashCode.Version == HashCode.HashVersion.MD5)
                     {
                         if (MD5Helper.VerifyFileHash(fileLocation, _ServerVersion.HashCode.Hash))
                         {
-                            Process.Start(_ServerVersion.AppName);
+                            Process.Start(fileLocation);
                             Environment.Exit(0);
                         }
                     }
@@ -116,6 +125,14 @@ namespace ZalsaTia.App.Update
         }
         private void _downloadClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            // A cancelled or failed download ends the update: no further file, nothing started.
+            if (e.Cancelled || e.Error != null)
+            {
+                _downloadView.Hide();
+                _downloadView.Dispose();
+                _downloadView = null;
+                return;
+            }
             queueDownloadItems();
         }
 

@@ -53,6 +53,7 @@ namespace ZalsaTia.App.Server
                     return true;
             }
             catch {}
+            finally { p.Dispose(); }
 
             return result;
         }

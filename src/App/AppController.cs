@@ -164,9 +164,9 @@ namespace ZalsaTia.App
             _SharedObjects.event_SharedObject_DeviceChanged += _View.operation_MainView_DeviceChange;
             // A known device goes to the configuration helper as already configured; an unknown
             // device takes the separate user-configuration event below, and the view shows it too.
-            _SharedObjects.event_SharedObject_DeviceChanged += _UDCH.operation_UDHC_DeviceAlreadyConfigured;
+            _SharedObjects.event_SharedObject_DeviceChanged += _UDCH.operation_UDCH_DeviceAlreadyConfigured;
             _SharedObjects.event_SharedObject_DeviceNeedUserConfiguration += _View.operation_MainView_DeviceChange;
-            _SharedObjects.event_SharedObject_DeviceNeedUserConfiguration += _UDCH.operation_UDCH_DeviceUserConfigurtion;
+            _SharedObjects.event_SharedObject_DeviceNeedUserConfiguration += _UDCH.operation_UDCH_DeviceUserConfiguration;
             #endregion
             #region UDCH
             // User edits go back into SharedObjects, which raises DeviceChanged again for the
@@ -186,10 +186,10 @@ namespace ZalsaTia.App
             // TransmissionEnded has three subscribers (Data, transfer view, GIS). A multicast
             // event calls them in the order added, so Data handles the end before the view and GIS
             // react.
-            _TransmissionController.event_TC_TransmissionNewDataAvailable += _Data.operation_Data_newDataAvaiable;
+            _TransmissionController.event_TC_TransmissionNewDataAvailable += _Data.operation_Data_newDataAvailable;
             _TransmissionController.event_TC_TransmissionEnded += _Data.operation_Data_TransmissionEnded;
             _TransmissionController.event_TC_NeedTransmissionToStart += _TVC.operation_NeedTransmissionToStart;
-            _TransmissionController.event_TC_TransmissionProceededTo += _TVC.operation_TVH_TransmissionProccedTo;
+            _TransmissionController.event_TC_TransmissionProceededTo += _TVC.operation_TVH_TransmissionProceededTo;
             _TransmissionController.event_TC_TransmissionEnded += _TVC.operation_TVH_TransmissionEnded;
             _TransmissionController.event_TC_TransmissionStarted += _TVC.operation_TVH_TransmissionStarted;
             _TransmissionController.event_TC_TransmissionWait += _TVC.operation_TVH_TransmissionWait;
@@ -224,7 +224,7 @@ namespace ZalsaTia.App
             }
             #endregion
             #region update controller
-            _UpdateController.event_upate_UpdateAvailable += operation_ServerVersionAvailable;
+            _UpdateController.event_update_UpdateAvailable += operation_ServerVersionAvailable;
             #endregion
             #region GIS
             // GIS gets the last file from the view on request instead of holding its own
@@ -236,7 +236,7 @@ namespace ZalsaTia.App
         /// <summary>
         /// Method to start all the threads for the Application 
         /// </summary>
-        public void startApplicatoinThreads()
+        public void startApplicationThreads()
         {
             if (_isInternetConnected)
             {

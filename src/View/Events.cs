@@ -10,7 +10,7 @@ namespace ZalsaTia.View
     /// </summary>
     public delegate void EVENT_View_UserWantDeviceInfoUpdate(USBDeviceList devices, int selectedIndex);
     public delegate void EVENT_View_UpdateBegin();
-    public delegate void EVENT_Vies_UserReloadRss();
+    public delegate void EVENT_View_UserReloadRss();
     public delegate void EVENT_UserClickedGIS();
     public delegate void EVENT_AppWillClose();
 }

@@ -48,7 +48,7 @@ namespace ZalsaTia.View
       private USBDeviceInfo _device;
       public EVENT_UserClickedGIS event_userClickedGIS;
       public EVENT_View_UserUpdateReady event_view_userUpdateReady;
-      public EVENT_Vies_UserReloadRss event_view_userReloadRss;
+      public EVENT_View_UserReloadRss event_view_userReloadRss;
       private SyndicationFeed _feed = null;
       private bool isConnectedToInternet = false;
       private bool isNewestVersion = true;
@@ -81,7 +81,7 @@ namespace ZalsaTia.View
 
       private void Form1_Load(object sender, EventArgs e)
         {
-            initilizeConnections();
+            initializeConnections();
             tooltip.Popup += new PopupEventHandler(tooltip_Popup);
 
             // für später, wirkt im Moment auch so
@@ -116,7 +116,7 @@ namespace ZalsaTia.View
             this.operation_View_DataListChanged(_appController.getDataItemList());
 
            
-            this._appController.startApplicatoinThreads();
+            this._appController.startApplicationThreads();
 
         }
 
@@ -132,7 +132,7 @@ namespace ZalsaTia.View
       {
       }
 
-      private void initilizeConnections()
+      private void initializeConnections()
         {
             _devices = new USBDeviceList();
             _dataList = new List<DataItem>();
@@ -998,13 +998,13 @@ namespace ZalsaTia.View
 
         private void deleteButtonFrames()
         {
-            delteButtonFrame(this.buttonSettings);
-            delteButtonFrame(this.btn_iCheckInfo);
-            delteButtonFrame(this.buttonLoadDocuments);
-            delteButtonFrame(this.buttonUpdate);
-            delteButtonFrame(this.button_help);
+            deleteButtonFrame(this.buttonSettings);
+            deleteButtonFrame(this.btn_iCheckInfo);
+            deleteButtonFrame(this.buttonLoadDocuments);
+            deleteButtonFrame(this.buttonUpdate);
+            deleteButtonFrame(this.button_help);
         }
-        private void delteButtonFrame(Button btn)
+        private void deleteButtonFrame(Button btn)
         {
             btn.FlatStyle = FlatStyle.Standard;
             btn.FlatAppearance.BorderColor = System.Drawing.Color.Green;

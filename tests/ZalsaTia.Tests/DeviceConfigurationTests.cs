@@ -20,8 +20,8 @@ namespace ZalsaTia.Tests
 
         public DeviceConfigurationTests()
         {
-            _shared.event_SharedObject_DeviceChanged += _udch.operation_UDHC_DeviceAlreadyConfigured;
-            _shared.event_SharedObject_DeviceNeedUserConfiguration += _udch.operation_UDCH_DeviceUserConfigurtion;
+            _shared.event_SharedObject_DeviceChanged += _udch.operation_UDCH_DeviceAlreadyConfigured;
+            _shared.event_SharedObject_DeviceNeedUserConfiguration += _udch.operation_UDCH_DeviceUserConfiguration;
             _udch.event_UDCH_DevicesChanged += _shared.operation_SharedObject_UserUpdatedData;
             _udch.event_UDCH_userUpdateInfo += _shown.Add;
         }
@@ -68,7 +68,7 @@ namespace ZalsaTia.Tests
             USBDeviceList devices = plugged("FT1");
             _udch.operation_UDCH_UserWantUpdateInfo(devices, 1);
             _udch.operation_UDCH_UserWantUpdateInfo(devices, -1);
-            _udch.operation_UDHC_DeviceAlreadyConfigured(new USBDeviceList());
+            _udch.operation_UDCH_DeviceAlreadyConfigured(new USBDeviceList());
             Assert.Empty(_shown);
 
             _udch.operation_UDCH_UserWantUpdateInfo(devices, 0);

@@ -49,7 +49,7 @@ namespace ZalsaTia.Tests
             List<DataItem> listed = null;
             data.event_Data_dataListChanged += list => listed = list;
             foreach (byte b in Encoding.ASCII.GetBytes(text))
-                data.operation_Data_newDataAvaiable(b);
+                data.operation_Data_newDataAvailable(b);
             data.operation_Data_TransmissionEnded(true, device);
             return listed.Last();
         }

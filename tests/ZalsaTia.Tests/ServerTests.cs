@@ -166,7 +166,7 @@ namespace ZalsaTia.Tests
             Data earlier = new Data();
             foreach (byte b in Encoding.ASCII.GetBytes("Date,Batch,Sample,Concentration\r\n" +
                 "13.03.24 10:00:00,1,1,4.5\r\n13.03.24 11:00:00,1,2,4.6\r\n14.03.24 09:00:00,2,1,4.7\r\n"))
-                earlier.operation_Data_newDataAvaiable(b);
+                earlier.operation_Data_newDataAvailable(b);
             earlier.operation_Data_TransmissionEnded(true, device);
             List<byte> records = new List<byte>();
             foreach (byte day in new byte[] { 0x13, 0x14, 0x13, 0x14, 0x14 })
@@ -233,7 +233,7 @@ namespace ZalsaTia.Tests
             USBDeviceInfo device = new USBDeviceInfo("1\\" + Chip, "USB", Chip, true) { DeviceSerialNumber = "IR123456789" };
             Data data = new Data();
             foreach (byte b in Encoding.ASCII.GetBytes("Date,Batch,Sample,Iron\r\n13.03.24 10:00:00,1,1,4.5\r\n"))
-                data.operation_Data_newDataAvaiable(b);
+                data.operation_Data_newDataAvailable(b);
             data.operation_Data_TransmissionEnded(true, device);
             new UserInformations(new ConfigData(), data, enc).operation_Data_TransmissionCompleted(data._data_dataList.Single(), device);
             Assert.False(data._data_dataList.Single().Sended);
@@ -250,7 +250,7 @@ namespace ZalsaTia.Tests
             USBDeviceInfo device = new USBDeviceInfo("1\\" + Chip, "USB", Chip, true) { DeviceSerialNumber = "IR123456789", MeasureType = ICheckMeasureType.IRON };
             Data data = new Data();
             foreach (byte b in Encoding.ASCII.GetBytes("Date,Batch,Sample,Iron\r\n13.03.24 10:00:00,1,1,4.5\r\n"))
-                data.operation_Data_newDataAvaiable(b);
+                data.operation_Data_newDataAvailable(b);
             data.operation_Data_TransmissionEnded(true, device);
             GISHelper gis = new GISHelper(new ServerController());
             gis.event_needLastFile += () => data._data_dataList.Last();

@@ -171,11 +171,11 @@ namespace ZalsaTia.Tests
             Data data = new Data();
             USBDeviceInfo device = new USBDeviceInfo(Instance, "USB", Chip, true);
             byte[] csv = Encoding.ASCII.GetBytes("Date,Batch,Sample,Iron\r\n01.02.24 10:00:00,1,1,4.5\r\n");
-            foreach (byte b in csv) data.operation_Data_newDataAvaiable(b);
+            foreach (byte b in csv) data.operation_Data_newDataAvailable(b);
             data.operation_Data_TransmissionEnded(true, device);
             using (new FileStream(Path.Combine(_data, "datalist.xml"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
             {
-                foreach (byte b in csv) data.operation_Data_newDataAvaiable(b);
+                foreach (byte b in csv) data.operation_Data_newDataAvailable(b);
                 data.operation_Data_TransmissionEnded(true, device);
             }
             Assert.Equal(2, data._data_dataList.Count);

@@ -41,7 +41,7 @@ namespace ZalsaTia.App.Data
         /// <summary>
         /// Bytes accumulate here until operation_Data_TransmissionEnded decodes and clears them.
         /// </summary>
-        public void operation_Data_newDataAvaiable(Byte data)
+        public void operation_Data_newDataAvailable(Byte data)
         {
             rawData.Add(data);
         }

@@ -20,7 +20,7 @@ namespace ZalsaTia.App.Server
         private const string serverProtocol = "http";
         private static string serverPath { get { return Properties.Settings.Default.ServerHost; } }
 
-        public static bool internetAviable = false;
+        public static bool internetAvailable = false;
         public static bool serverReachable = false;
 
         public ServerController()
@@ -34,10 +34,10 @@ namespace ZalsaTia.App.Server
         }
         public static bool checkConnections()
         {
-            internetAviable = IsConnectedToInternet();
+            internetAvailable = IsConnectedToInternet();
             serverReachable = isServerReachable();
 
-            return internetAviable && serverReachable;
+            return internetAvailable && serverReachable;
         }
 
         public static bool IsConnectedToInternet()

@@ -3,5 +3,5 @@ namespace ZalsaTia.App.Update
     /// <summary>
     /// Handlers receive the update information object for the available version.
     /// </summary>
-    public delegate void EVENT_upate_UpdateAvailable(ZalsaTiaUpdateInformation version);
+    public delegate void EVENT_update_UpdateAvailable(ZalsaTiaUpdateInformation version);
 }

@@ -15,7 +15,7 @@ namespace ZalsaTia.App.Update
 {
     class UpdateController : IDisposable
     {
-        public EVENT_upate_UpdateAvailable event_upate_UpdateAvailable { get; set; }
+        public EVENT_update_UpdateAvailable event_update_UpdateAvailable { get; set; }
         private Thread _fetchThread { get; set; }
         private ZalsaTiaUpdateInformation _ServerVersion { get; set; }
         private VersionNumber _Version { get; set; }
@@ -69,7 +69,7 @@ namespace ZalsaTia.App.Update
                 var serializer = new XmlSerializer(typeof(ZalsaTiaUpdateInformation));
                 _ServerVersion = (ZalsaTiaUpdateInformation)serializer.Deserialize(stringReader);
 
-                if (event_upate_UpdateAvailable != null) event_upate_UpdateAvailable(_ServerVersion);
+                if (event_update_UpdateAvailable != null) event_update_UpdateAvailable(_ServerVersion);
             }
             catch (Exception e)
             {
@@ -159,7 +159,7 @@ namespace ZalsaTia.App.Update
                 _fetchThread = null;
                 _downloadClient = null;
                 _downloadView = null;
-                event_upate_UpdateAvailable = null;
+                event_update_UpdateAvailable = null;
                 isDisposed = true;
             }
         }

@@ -32,7 +32,7 @@ namespace ZalsaTia.App.Views
         {
         }
 
-        public void operation_TVH_TransmissionProccedTo(int percentage)
+        public void operation_TVH_TransmissionProceededTo(int percentage)
         {
         }
 

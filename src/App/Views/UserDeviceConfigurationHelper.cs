@@ -23,15 +23,15 @@ namespace ZalsaTia.App.Views
         /// <summary>
         /// The view works on the first device of the list, so that one is handed on.
         /// </summary>
-        public void operation_UDHC_DeviceAlreadyConfigured(USBDeviceList devices)
+        public void operation_UDCH_DeviceAlreadyConfigured(USBDeviceList devices)
         {
             if (devices != null && devices.Count > 0)
                 operation_UDCH_UserWantUpdateInfo(devices, 0);
         }
 
-        public void operation_UDCH_DeviceUserConfigurtion(USBDeviceList devices)
+        public void operation_UDCH_DeviceUserConfiguration(USBDeviceList devices)
         {
-            operation_UDHC_DeviceAlreadyConfigured(devices);
+            operation_UDCH_DeviceAlreadyConfigured(devices);
         }
 
         /// <summary>

@@ -230,7 +230,7 @@ namespace ZalsaTia.App.Devices.USBSerialDevices
             return false;
         }
         // Schauen ob dieses "USBDeviceInfo" dem "USBDeviceInfo" gleicht ("nur ChipSerialNumber" soll gleich sein)
-        public bool EquelsSerialDevice(object obj)
+        public bool EqualsSerialDevice(object obj)
         {
             if (obj == null)
             {

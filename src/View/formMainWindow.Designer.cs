@@ -238,7 +238,7 @@ namespace ZalsaTia.View
             // 
             resources.ApplyResources(this.label_customerNo, "label_customerNo");
             this.label_customerNo.Name = "label_customerNo";
-            this.label_customerNo.Click += new System.EventHandler(this.label9_Click);
+            this.label_customerNo.Click += new System.EventHandler(this.label_customerNo_Click);
             // 
             // checkBoxAGB
             // 
@@ -264,7 +264,7 @@ namespace ZalsaTia.View
             this.checkBox_GIS.CheckState = System.Windows.Forms.CheckState.Checked;
             this.checkBox_GIS.Name = "checkBox_GIS";
             this.checkBox_GIS.UseVisualStyleBackColor = true;
-            this.checkBox_GIS.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.checkBox_GIS.CheckedChanged += new System.EventHandler(this.checkBox_GIS_CheckedChanged);
             // 
             // label_city
             // 
@@ -884,7 +884,7 @@ namespace ZalsaTia.View
             this.Controls.Add(this.tabControlMainView);
             this.Name = "formMainWindow";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.formMainWindow_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.formMainWindow_Load);
             this.tabPageHoldings.ResumeLayout(false);
             this.panelSettingsData.ResumeLayout(false);
             this.panelSettingsData.PerformLayout();

@@ -79,7 +79,7 @@ namespace ZalsaTia.View
 
       }
 
-      private void Form1_Load(object sender, EventArgs e)
+      private void formMainWindow_Load(object sender, EventArgs e)
         {
             initializeConnections();
             tooltip.Popup += new PopupEventHandler(tooltip_Popup);
@@ -778,13 +778,13 @@ namespace ZalsaTia.View
 
         }
 
-        private void label9_Click(object sender, EventArgs e)
+        private void label_customerNo_Click(object sender, EventArgs e)
         {
 
         }
 
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void checkBox_GIS_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBox_GIS.Checked)
             {

@@ -26,9 +26,9 @@ namespace ZalsaTia.App.Data
             /* For each line split into item-array */
             foreach (byte[] line in lines)
             {
-                List<Byte[]> items1 = ChunkData(line.ToList(), (Byte)',');
-                List<string> lines1 = ByteListToStringList(items1);
-                strLines.Add(lines1);
+                List<Byte[]> fieldBytes = ChunkData(line.ToList(), (Byte)',');
+                List<string> fields = ByteListToStringList(fieldBytes);
+                strLines.Add(fields);
             }
 
             /* First line has to be the data-header */

@@ -21,7 +21,7 @@ namespace ZalsaTia.App.Devices {
         bool _isDisposed = false;
         TcpClient _socket;
         NetworkStream _nstream;
-        Thread     _quedataThread;
+        Thread     _pollingThread;
         bool stopPolling = false;
         /// <summary>
         /// The polling thread is only created here; it begins running when discover is called.
@@ -29,14 +29,14 @@ namespace ZalsaTia.App.Devices {
         public Devices()
         {
             _devices = new USBDeviceList();
-            _quedataThread = new Thread(this.update);
-            _quedataThread.Priority = ThreadPriority.Highest;
-            _quedataThread.Name = "Welderen USB-DeviceList";
+            _pollingThread = new Thread(this.update);
+            _pollingThread.Priority = ThreadPriority.Highest;
+            _pollingThread.Name = "Welderen USB-DeviceList";
         }
         public void discover()
         {
-            if (_quedataThread != null)
-                _quedataThread.Start();
+            if (_pollingThread != null)
+                _pollingThread.Start();
         }
         /// <summary>
         /// Runs on the polling thread until Dispose sets stopPolling. Each pass builds a fresh

@@ -133,8 +133,8 @@ namespace ZalsaTia.App.Server
             if (!ServerController.IsConnectedToInternet())
                 return false;
             Device = device;
-            MeasureItem Pitem = null;
-            DateTime pos_time = new DateTime();
+            MeasureItem previousItem = null;
+            DateTime previousTime = new DateTime();
             itemsList = new List<Measurements>();
             Measurements m = null;
             string method=string.Empty;
@@ -154,14 +154,14 @@ namespace ZalsaTia.App.Server
                 // T1 items carry the text DataT1Decode writes; other text (T3) goes to DateTime.Parse.
                 if (!DateTime.TryParseExact(item.datetime, "dd.MM.yy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out time))
                     time = DateTime.Parse(item.datetime);
-                if (Pitem == null)
+                if (previousItem == null)
                 {
-                    Pitem = item;
-                    pos_time = time;
-                    m = new Measurements(pos_time,method);
+                    previousItem = item;
+                    previousTime = time;
+                    m = new Measurements(previousTime,method);
                     found = false;
                 }
-                else if (Pitem.matrix == item.matrix && pos_time.Date == time.Date)
+                else if (previousItem.matrix == item.matrix && previousTime.Date == time.Date)
                 {
                     m.increase();
                 }
@@ -170,9 +170,9 @@ namespace ZalsaTia.App.Server
                     // The running tally is added before a match is looked up, unless it was
                     // reused from the list and so is in it already.
                     if (!found) itemsList.Add(m);
-                    Pitem = item;
-                    pos_time = time;
-                    bool found2 = false;
+                    previousItem = item;
+                    previousTime = time;
+                    bool foundInList = false;
                     foreach (Measurements mr in itemsList)
                     {
                         if (mr.equals(time, method))
@@ -180,11 +180,11 @@ namespace ZalsaTia.App.Server
                             m = mr;
                             m.increase();
                             found = true;
-                            found2 = true;
+                            foundInList = true;
                             break;
                         }
                     }
-                    if (!found2)
+                    if (!foundInList)
                     {
                         m = new Measurements(time, method);
                         found = false;

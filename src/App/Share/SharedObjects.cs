@@ -11,7 +11,7 @@ namespace ZalsaTia.App.Share
         public EVENT_SharedObject_DeviceChanged event_SharedObject_DeviceChanged;
         public EVENT_SharedObject_DeviceNeedUserConfiguration event_SharedObject_DeviceNeedUserConfiguration;
         public ConfigData _data { get; set; }
-        private USBDeviceList _pugedDevices { get; set; }
+        private USBDeviceList _pluggedDevices { get; set; }
         private bool _isDisposed = false;
 
         public SharedObjects()
@@ -66,42 +66,42 @@ namespace ZalsaTia.App.Share
             if (devices == null || devices.Count == 0)
             {
                 //einfach anzeigen dass devices weg sind
-                _pugedDevices = devices ?? new USBDeviceList();
-                _pugedDevices.UpdateEqualDevicesWith(_data._SavedDevices);
-                if (_pugedDevices.needUserUpdate())
+                _pluggedDevices = devices ?? new USBDeviceList();
+                _pluggedDevices.UpdateEqualDevicesWith(_data._SavedDevices);
+                if (_pluggedDevices.needUserUpdate())
                 {
-                    event_SharedObject_DeviceChanged(_pugedDevices);
+                    event_SharedObject_DeviceChanged(_pluggedDevices);
                 }
             }
             if (devices == null || devices.Count == 0 || devices[0].ChipSerialNumber.Equals(""))
             {
-                _pugedDevices = new USBDeviceList();
+                _pluggedDevices = new USBDeviceList();
             }
             else
             {
-                _pugedDevices = devices;
-                _pugedDevices.UpdateEqualDevicesWith(_data._SavedDevices);
+                _pluggedDevices = devices;
+                _pluggedDevices.UpdateEqualDevicesWith(_data._SavedDevices);
             }
-            if (_pugedDevices.needUserUpdate())
+            if (_pluggedDevices.needUserUpdate())
             {
                 if (event_SharedObject_DeviceNeedUserConfiguration != null)
-                    event_SharedObject_DeviceNeedUserConfiguration(_pugedDevices);
+                    event_SharedObject_DeviceNeedUserConfiguration(_pluggedDevices);
             }
             else
             {
                 if (event_SharedObject_DeviceChanged != null)
-                    event_SharedObject_DeviceChanged(_pugedDevices);
+                    event_SharedObject_DeviceChanged(_pluggedDevices);
             }
         }
         public void operation_SharedObject_UserUpdatedData(USBDeviceList devices)
         {
             //1 update alle devices mit shared config data
-            _pugedDevices.UpdateEqualDevicesWith(devices);
+            _pluggedDevices.UpdateEqualDevicesWith(devices);
             //2 update shared config data mit device
-            _data._SavedDevices.UpdateEqualDevicesWith(_pugedDevices);
+            _data._SavedDevices.UpdateEqualDevicesWith(_pluggedDevices);
             //3 add all unknowen devices to database
-            _data._SavedDevices.AddUnknowenDevices(_pugedDevices);
-            operation_SharedObject_DevicesChanged(_pugedDevices);
+            _data._SavedDevices.AddUnknowenDevices(_pluggedDevices);
+            operation_SharedObject_DevicesChanged(_pluggedDevices);
 
         }
         #region Dispose Pattern

@@ -332,7 +332,7 @@ namespace ZalsaTia.App
             {
                 if (disposing)
                 {
-                    _DevicesHandler.Dispose(); ;
+                    _DevicesHandler.Dispose();
                     _SharedObjects.Dispose();
                     _TransmissionController.Dispose();
                     _UpdateController.Dispose();

@@ -66,16 +66,11 @@ namespace ZalsaTia.View
       private void set_non_active_images()
       {
           // reset images:
-          Bitmap _users = new Bitmap(Properties.Resources._1_user_non_active);
-          Bitmap _transfer = new Bitmap(Properties.Resources._2_transfer_non_active);
-          Bitmap _download = new Bitmap(Properties.Resources._3_Download_non_active);
-          Bitmap _update = new Bitmap(Properties.Resources._4_update_non_active);
-          Bitmap _help = new Bitmap(Properties.Resources._5_help_non_active);
-          this.buttonSettings.Image = _users;
-          this.btn_iCheckInfo.Image = _transfer;
-          this.buttonLoadDocuments.Image = _download;
-          this.buttonUpdate.Image = _update;
-          this.button_help.Image = _help;
+          this.buttonSettings.Image = new Bitmap(Properties.Resources._1_user_non_active);
+          this.btn_iCheckInfo.Image = new Bitmap(Properties.Resources._2_transfer_non_active);
+          this.buttonLoadDocuments.Image = new Bitmap(Properties.Resources._3_Download_non_active);
+          this.buttonUpdate.Image = new Bitmap(Properties.Resources._4_update_non_active);
+          this.button_help.Image = new Bitmap(Properties.Resources._5_help_non_active);
 
       }
 
@@ -595,10 +590,10 @@ namespace ZalsaTia.View
           }else
           {
               // set from data...
-              _appController._SharedObjects._data._CustomerNumber = this.textBoxSettings_CustomerNumber.Text.ToString();
+              _appController._SharedObjects._data._CustomerNumber = this.textBoxSettings_CustomerNumber.Text;
 
-              _appController._SharedObjects._data._Phone = this.textBoxSettings_phone.Text.ToString();
-              _appController._SharedObjects._data._Street = this.textBoxSettings_street.Text.ToString();
+              _appController._SharedObjects._data._Phone = this.textBoxSettings_phone.Text;
+              _appController._SharedObjects._data._Street = this.textBoxSettings_street.Text;
               
               if (!textBoxElementIsEmpty(this.textBoxSettings_Country))
               {
@@ -897,8 +892,7 @@ namespace ZalsaTia.View
             // reset images...
             set_non_active_images();
             // set buttonSettings as Highlight...
-            Bitmap _users = new Bitmap(Properties.Resources._1_user_active);
-            this.buttonSettings.Image = _users;
+            this.buttonSettings.Image = new Bitmap(Properties.Resources._1_user_active);
         }
 
 
@@ -989,8 +983,7 @@ namespace ZalsaTia.View
                 // reset images...
                 set_non_active_images();
                 // set buttonLoadDocuments as Highlight...
-                Bitmap _users = new Bitmap(Properties.Resources._3_Download_active);
-                this.buttonLoadDocuments.Image = _users;
+                this.buttonLoadDocuments.Image = new Bitmap(Properties.Resources._3_Download_active);
 
                 enableExportButtons(true);
             }
@@ -1026,8 +1019,7 @@ namespace ZalsaTia.View
             // reset images...
             set_non_active_images();
             // set buttonUpdate as Highlight...
-            Bitmap _update = new Bitmap(Properties.Resources._4_update_active);
-            this.buttonUpdate.Image = _update;
+            this.buttonUpdate.Image = new Bitmap(Properties.Resources._4_update_active);
 
             enableExportButtons(false);
 
@@ -1178,8 +1170,7 @@ namespace ZalsaTia.View
             // reset images...
             set_non_active_images();
             // set button_help as Highlight...
-            Bitmap _devicest = new Bitmap(Properties.Resources._5_help_active);
-            this.button_help.Image = _devicest;
+            this.button_help.Image = new Bitmap(Properties.Resources._5_help_active);
 
             enableExportButtons(false);
         }
@@ -1197,8 +1188,7 @@ namespace ZalsaTia.View
             // reset images...
             set_non_active_images();
             // set btn_iCheckInfo as Highlight...
-            Bitmap _devices = new Bitmap(Properties.Resources._2_transfer_active);
-            this.btn_iCheckInfo.Image = _devices;
+            this.btn_iCheckInfo.Image = new Bitmap(Properties.Resources._2_transfer_active);
             enableExportButtons(false);
         }
 

@@ -63,7 +63,6 @@ namespace ZalsaTia.App.Data
 
 
             //cleanup
-            rawData = null;
             // A fresh buffer is set before the events fire, so bytes arriving from then on start
             // the next transfer.
             rawData = new List<byte>();
@@ -247,8 +246,6 @@ namespace ZalsaTia.App.Data
         }
         private string randomString(int length)
         {
-            string result = string.Empty;
-
             StringBuilder rString = new StringBuilder();
 
             string allowedChars = "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZ";

@@ -100,7 +100,7 @@ namespace ZalsaTia.App.Data
             qualityControl = string.Empty;
             substance = string.Empty;
             seed = string.Empty;
-            hash = new List<string>(); ;
+            hash = new List<string>();
 
         }
     }

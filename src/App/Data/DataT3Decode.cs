@@ -20,7 +20,7 @@ namespace ZalsaTia.App.Data
             MeasureItemMap map = new MeasureItemMap();
 
             /* Split the whole stream of bytes into meassure-line-array */
-            List<Byte[]> lines = ChunkData(data, (Byte)0x0A);
+            List<Byte[]> lines = ChunkData(data, 0x0A);
 
             List<List<string>> strLines = new List<List<string>>();
             /* For each line split into item-array */

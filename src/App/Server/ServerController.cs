@@ -43,8 +43,6 @@ namespace ZalsaTia.App.Server
         public static bool IsConnectedToInternet()
         {
             string host = Properties.Settings.Default.PingHost;
-            bool result = false;
-
             Ping p = new Ping();
             try
             {
@@ -55,7 +53,7 @@ namespace ZalsaTia.App.Server
             catch {}
             finally { p.Dispose(); }
 
-            return result;
+            return false;
         }
 
         public static bool isServerReachable()

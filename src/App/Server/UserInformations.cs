@@ -104,11 +104,11 @@ namespace ZalsaTia.App.Server
 
                 // Counts every deserialized item, including ones the parser skips for a blank
                 // datetime or batch.
-                _data._data_dataList.ElementAt(_data._data_dataList.IndexOf(d)).MeasureCount = measureItems.Count;
+                d.MeasureCount = measureItems.Count;
                 
                 if (ParseMeasureItems(measureItems, d.Device,out numMeasureItems))
                 {
-                    _data._data_dataList.ElementAt(_data._data_dataList.IndexOf(d)).Sended = true;
+                    d.Sended = true;
                 }
 
                 
@@ -249,9 +249,9 @@ namespace ZalsaTia.App.Server
             int measureCount = -1;
             if (ParseMeasureItems(_data.DeSerializeMeasurement(data), device, out measureCount))
             {
-                _data._data_dataList.ElementAt(_data._data_dataList.IndexOf(data)).Sended = true;
+                data.Sended = true;
             }
-            _data._data_dataList.ElementAt(_data._data_dataList.IndexOf(data)).MeasureCount = measureCount;
+            data.MeasureCount = measureCount;
 
             if (event_userinfo_datalist_changed != null)
                 event_userinfo_datalist_changed(_data._data_dataList);

@@ -24,8 +24,8 @@ using ZalsaTia.View;
 namespace ZalsaTia.Tests
 {
     /// <summary>
-    /// The online jobs from the program's start against the vendor server stand-in, which runs in
-    /// the test on a free loopback port that the settings point the program at.
+    /// What the program does online, from its start, against the vendor server stand-in, which
+    /// runs in the test on a free loopback port that the settings point the program at.
     /// </summary>
     public class ServerTests : IDisposable
     {

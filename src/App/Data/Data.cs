@@ -178,20 +178,7 @@ namespace ZalsaTia.App.Data
         /// </summary>
         public List<MeasureItem> DeSerializeMeasurement(DataItem item)
         {
-            List<MeasureItem> list=new List<MeasureItem>();
-            try
-            {
-                XmlSerializer serializer = new XmlSerializer(list.GetType());
-                using (TextReader textReader = new StreamReader(item.FileName))
-                    list = (List<MeasureItem>)serializer.Deserialize(CreateSafeReader(textReader));
-            }
-            catch (Exception e)
-            {
-                LOG.LOG.Log("Exception", "read file" + e);
-            
-
-            }
-            return list;
+            return DeSerializeMeasurementStatic(item);
         }
         /// <summary>
         /// Same as DeSerializeMeasurement, but callable without a Data instance.
